@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace ArbitrageMaximum
+{
+	public partial class Main : Form
+	{
+		private async void onStarting(object sender, EventArgs e)
+		{
+			string symbolText;
+			// Every exchange option starts unchecked so later steps begin from a known state.
+			poloniexCheck.Checked = false;
+			cexCheck.Checked = false;
+			bittrexCheck2.Checked = false;
+			exmoCheck.Checked = false;
+			bitfinexCheck.Checked = false;
+			cryptopiaCheck.Checked = false;
+			coinbaseCheck.Checked = false;
+			notifyCheck.Checked = false;
+			bool isAuthorized = Security.isAuthorized(SourceNameBox.Text, "Arbtrutrage", out symbolText);
+			if (!isAuthorized)
+			{
+				MessageBox.Show(AppResources.ResourceEntries.vDOPDxjwiX(8002) + symbolText);
+				Application.Exit();
+				return;
+			}
+			Savelog(AppResources.ResourceEntries.vDOPDxjwiX(8042), Color.Blue);
+			// The key is saved only after it passes the authorization check.
+			Win32.WritePrivateProfileString("BMS", "Licence", SourceNameBox.Text, ConfigFilePath);
+			if (SourceNameBox.Text.Contains(AppResources.ResourceEntries.vDOPDxjwiX(8126)))
+			{
+				isFirstRun = true;
+				// Index 1 needs at least one '_' in the key, and the substrings below need four or
+				// more characters after it, or these lines throw.
+				string[] exchanges = SourceNameBox.Text.Split('_');
+				string currentSymbol = exchanges[1].Substring(0, 2);
+				string currentExchange = exchanges[1].Substring(2, 2);
+				CultureInfo culture = CultureInfo.InvariantCulture;
+				string askText = AppResources.ResourceEntries.vDOPDxjwiX(8138);
+				// The year is always the current local year, so the parsed date always falls
+				// within this year.
+				string bidText = currentSymbol + AppResources.ResourceEntries.vDOPDxjwiX(8162) + currentExchange + AppResources.ResourceEntries.vDOPDxjwiX(8162) + DateTime.Now.Year.ToString();
+				if (!DateTime.TryParseExact(bidText, askText, CultureInfo.InvariantCulture, DateTimeStyles.None, out startDate))
+				{
+					MessageBox.Show(AppResources.ResourceEntries.vDOPDxjwiX(8168));
+					Thread.Sleep(5000);
+					Application.Exit();
+					return;
+				}
+				Savelog(AppResources.ResourceEntries.vDOPDxjwiX(8322) + startDate.ToString() + AppResources.ResourceEntries.vDOPDxjwiX(8370), Color.Red);
+			}
+			else
+			{
+				isFirstRun = false;
+			}
+			if (isFirstRun)
+			{
+				Savelog(AppResources.ResourceEntries.vDOPDxjwiX(8406), Color.Red);
+			}
+			// A non-positive result stops startup here, before any list is loaded, because the
+			// trial check depends on this time.
+			double buyPrice = await Binance.TestConnection();
+			long startTicks = (long)buyPrice;
+			if (startTicks <= 0L)
+			{
+				Savelog(AppResources.ResourceEntries.vDOPDxjwiX(8510), Color.Red);
+				return;
+			}
+			// Server time arrives in milliseconds since the Unix epoch; dividing by 1000 gives
+			// seconds, e.g. 1,500,000,000,000 ms becomes 1,500,000,000 s.
+			long endTicks = startTicks / 1000L;
+			DateTime startTime = new DateTime(1970, 1, 1, 0, 0, 0, 0);
+			startTime = startTime.AddSeconds((double)endTicks);
+			// The trial expires once the parsed start date is earlier than exchange server time,
+			// so the local clock cannot extend it.
+			if (isFirstRun && startDate < startTime)
+			{
+				MessageBox.Show(AppResources.ResourceEntries.vDOPDxjwiX(8588));
+				Thread.Sleep(5000);
+				Application.Exit();
+				return;
+			}
+			if (ThirdOptionCheck.Checked)
+			{
+				double spread = await Binance.TestConnection();
+				double sellPrice = spread;
+				// A non-positive result is treated as a failed connection, the same as a null
+				// symbol list.
+				if (sellPrice > 0.0)
+				{
+					Savelog(AppResources.ResourceEntries.vDOPDxjwiX(8624), Color.Green);
+					List<Binance.SymbolDetails> binanceSymbols = await Binance.GetSymbolDetails();
+					this.binanceSymbols = binanceSymbols;
+					// A null list means the load failed; unchecking the option keeps this exchange
+					// out of the saved exchange list below.
+					if (this.binanceSymbols == null)
+					{
+						ThirdOptionCheck.Checked = false;
+						Savelog(AppResources.ResourceEntries.vDOPDxjwiX(8700), Color.Red);
+					}
+				}
+				else
+				{
+					ThirdOptionCheck.Checked = false;
+					Savelog(AppResources.ResourceEntries.vDOPDxjwiX(8700), Color.Red);
+				}
+			}
+			if (DefaultOptionCheck.Checked)
+			{
+				List<Bittrex.Quotes> bittrexQuotes = await Bittrex.GetQoutes();
+				this.bittrexQuotes = bittrexQuotes;
+				if (this.bittrexQuotes == null)
+				{
+					DefaultOptionCheck.Checked = false;
+					Savelog(AppResources.ResourceEntries.vDOPDxjwiX(8762), Color.Red);
+				}
+				else
+				{
+					Savelog(AppResources.ResourceEntries.vDOPDxjwiX(8824), Color.Green);
+				}
+			}
+			if (FirstOptionCheck.Checked)
+			{
+				List<HitBTC.SymbolDetails> hitBtcSymbols = await HitBTC.GetSymbolDetails();
+				this.hitBtcSymbols = hitBtcSymbols;
+				if (this.hitBtcSymbols == null)
+				{
+					FirstOptionCheck.Checked = false;
+					Savelog(AppResources.ResourceEntries.vDOPDxjwiX(8900), Color.Red);
+				}
+				else
+				{
+					Savelog(AppResources.ResourceEntries.vDOPDxjwiX(8960), Color.Green);
+				}
+			}
+			if (poloniexCheck.Checked)
+			{
+				List<BitFinex.Quotes> bitFinexQuotes = await BitFinex.GetQoutes();
+				bitfinexQuotes = bitFinexQuotes;
+				if (bitfinexQuotes == null)
+				{
+					poloniexCheck.Checked = false;
+					Savelog(AppResources.ResourceEntries.vDOPDxjwiX(9034), Color.Red);
+				}
+				else
+				{
+					Savelog(AppResources.ResourceEntries.vDOPDxjwiX(9098), Color.Green);
+				}
+			}
+			string exchangeName = "";
+			if (ThirdOptionCheck.Checked)
+			{
+				exchangeName = exchangeName + AppResources.ResourceEntries.vDOPDxjwiX(9176);
+			}
+			if (DefaultOptionCheck.Checked)
+			{
+				exchangeName = exchangeName + AppResources.ResourceEntries.vDOPDxjwiX(9196);
+			}
+			if (FirstOptionCheck.Checked)
+			{
+				exchangeName += AppResources.ResourceEntries.vDOPDxjwiX(9216);
+			}
+			Win32.WritePrivateProfileString(AppResources.ResourceEntries.vDOPDxjwiX(1240), AppResources.ResourceEntries.vDOPDxjwiX(1254), exchangeName, ConfigFilePath);
+			// An empty name splits into one element, so with nothing selected the check below
+			// always fails, after the empty list has already been saved.
+			string[] symbols = exchangeName.Split(',');
+			if (symbols.Length < 3)
+			{
+				MessageBox.Show(AppResources.ResourceEntries.vDOPDxjwiX(9234));
+				return;
+			}
+			// Reset first so a previous selection never survives when nothing is selected now.
+			baseCurrency = "";
+			if (ItemSelector.SelectedIndex >= 0)
+			{
+				baseCurrency = ItemSelector.Items[ItemSelector.SelectedIndex].ToString();
+			}
+			Win32.WritePrivateProfileString(AppResources.ResourceEntries.vDOPDxjwiX(1240), AppResources.ResourceEntries.vDOPDxjwiX(1554), baseCurrency, ConfigFilePath);
+			// The flag is written only when the option is checked and a base currency exists;
+			// otherwise the other value is stored.
+			if (SixthOptionCheck.Checked && baseCurrency != "")
+			{
+				Win32.WritePrivateProfileString(AppResources.ResourceEntries.vDOPDxjwiX(1240), AppResources.ResourceEntries.vDOPDxjwiX(1512), AppResources.ResourceEntries.vDOPDxjwiX(1334), ConfigFilePath);
+			}
+			else
+			{
+				Win32.WritePrivateProfileString(AppResources.ResourceEntries.vDOPDxjwiX(1240), AppResources.ResourceEntries.vDOPDxjwiX(1512), AppResources.ResourceEntries.vDOPDxjwiX(1620), ConfigFilePath);
+			}
+			autoSort = SixthOptionCheck.Checked;
+			resultsGroupBox.Enabled = false;
+			exchangeGroup.Enabled = true;
+		}
+	}
+}
