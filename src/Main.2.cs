@@ -106,10 +106,10 @@ namespace ArbitrageMaximum
             Win32.GetPrivateProfileString(AppResources.ResourceEntries.vDOPDxjwiX(1240), AppResources.ResourceEntries.vDOPDxjwiX(1388), "", value, 255, ConfigFilePath);
             // Dots are swapped for commas before parsing with the current culture, so the saved
             // value only parses as intended when the comma is that culture's decimal separator. A
-            // failed parse sets number to 0, and assigning a value outside the control's
-            // Minimum..Maximum makes NumericUpDown throw.
-            decimal.TryParse(value.ToString().Replace('.', ','), out number);
-            FirstAmountInput.Value = number;
+            // failed parse, as on a first start, leaves the control's value as it is; a value
+            // outside the control's Minimum..Maximum still makes NumericUpDown throw.
+            if (decimal.TryParse(value.ToString().Replace('.', ','), out number))
+                FirstAmountInput.Value = number;
 
             Win32.GetPrivateProfileString(AppResources.ResourceEntries.vDOPDxjwiX(1240), AppResources.ResourceEntries.vDOPDxjwiX(1400), "", value, 255, ConfigFilePath);
             decimal.TryParse(value.ToString().Replace('.', ','), out number);

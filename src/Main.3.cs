@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace ArbitrageMaximum
@@ -138,7 +139,7 @@ namespace ArbitrageMaximum
             Win32.WritePrivateProfileString("Settings", "THRESHOLD", ThresholdInput.Value.ToString(), ConfigFilePath);
             // Logged once all keys are written; the in-memory fields below are only updated after
             // the file writes.
-            Savelog("Settings saved", DateTime.Now);
+            Savelog("Settings saved -- " + DateTime.Now + "\r\n", Color.DarkBlue);
 
             // Percent inputs are stored as fractions, so 2.5 becomes 0.025.
             ThresholdRatio = (double)PercentInput.Value / 100d;

@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Management;
 using System.Net.Http;
 using System.Text;
@@ -13,7 +14,7 @@ namespace ArbitrageMaximum
     {
         private void StartScan_Click(object sender, EventArgs e)
         {
-            Savelog("3 |  StartScan_Click  | ☑️ Сканнирование запущено -- ", GetTimeSpan());
+            Savelog("3 |  StartScan_Click  | ☑️ Сканнирование запущено -- " + DateTime.Now + "\r\n", Color.Blue);
             // Stopping the refresh timer and swapping the Start and Stop buttons leaves only Stop
             // available while a scan runs.
             refreshTimer.Enabled = false;
@@ -73,14 +74,14 @@ namespace ArbitrageMaximum
                 {
                     bool show;
                     // With autoSort off every quote is shown. With it on, a pair is kept when
-                    // either of its assets equals baseCurrency.
+                    // either of its exchanges equals baseCurrency.
                     if (!autoSort)
                     {
                         show = true;
                     }
                     else
                     {
-                        show = (string)quotes[i].QuoteAsset == baseCurrency || quotes[i].BaseAsset == baseCurrency;
+                        show = quotes[i].Exchange1 == baseCurrency || quotes[i].Exchange2 == baseCurrency;
                     }
                     if (show)
                     {
@@ -90,15 +91,15 @@ namespace ArbitrageMaximum
                         quoteGrid.Rows[row].Cells[AppResources.ResourceEntries.GetString(1740)].Value = quotes[i].Symbol;
                         quoteGrid.Rows[row].Cells[AppResources.ResourceEntries.GetString(1758)].Value = quotes[i].Exchange1;
                         quoteGrid.Rows[row].Cells[AppResources.ResourceEntries.GetString(1776)].Value = quotes[i].Exchange2;
-                        quoteGrid.Rows[row].Cells[AppResources.ResourceEntries.GetString(1794)].Value = quotes[i].FirstBidAsk2;
-                        quoteGrid.Rows[row].Cells[AppResources.ResourceEntries.GetString(1812)].Value = quotes[i].SecondBidAsk2;
-                        quoteGrid.Rows[row].Cells[AppResources.ResourceEntries.GetString(1830)].Value = quotes[i].BidProvision2;
+                        quoteGrid.Rows[row].Cells[AppResources.ResourceEntries.GetString(1794)].Value = quotes[i].FirstBidAsk;
+                        quoteGrid.Rows[row].Cells[AppResources.ResourceEntries.GetString(1812)].Value = quotes[i].SecondBidAsk;
+                        quoteGrid.Rows[row].Cells[AppResources.ResourceEntries.GetString(1830)].Value = quotes[i].AskSize1;
                         quoteGrid.Rows[row].Cells[AppResources.ResourceEntries.GetString(1848)].Value = quotes[i].BidSize2;
-                        quoteGrid.Rows[row].Cells[AppResources.ResourceEntries.GetString(1866)].Value = quotes[i].Volume;
+                        quoteGrid.Rows[row].Cells[AppResources.ResourceEntries.GetString(1866)].Value = quotes[i].Profit;
                     }
                 }
             }
-            // The descending Volume sort runs only when there are quotes and LogEnabled is set.
+            // The descending Profit sort runs only when there are quotes and LogEnabled is set.
             // Otherwise rows stay in list order.
             bool flag3 = quotes != null && quotes.Count > 0 && LogEnabled;
             if (flag3)

@@ -706,10 +706,10 @@ this.startButton.Size = new System.Drawing.Size(174, 41);
 this.startButton.TabIndex = 4;
 this.startButton.Text = (string)DecodeText(3740);
 this.startButton.UseVisualStyleBackColor = true;
-// Click wiring by handler name: startButton runs OnRefreshClicked, StartButton runs
-// OnStartButtonClick, StopButton runs SaveSettings, applyButton runs OnClearClick, and the timer
+// Click wiring by handler name: startButton runs onStarting, StartButton runs
+// StartScan_Click, StopButton runs SaveSettings, applyButton runs OnClearClick, and the timer
 // Tick runs OnStartClick. Renaming a handler means updating its line here.
-this.startButton.Click += new System.EventHandler(this.OnRefreshClicked);
+this.startButton.Click += new System.EventHandler(this.onStarting);
 // 
 // FirstOptionCheck
 // 
@@ -939,7 +939,7 @@ this.StartButton.Size = new System.Drawing.Size(161, 30);
 this.StartButton.TabIndex = 7;
 this.StartButton.Text = (string)DecodeText(4622);
 this.StartButton.UseVisualStyleBackColor = true;
-this.StartButton.Click += new System.EventHandler(this.OnStartButtonClick);
+this.StartButton.Click += new System.EventHandler(this.StartScan_Click);
 // 
 // StopButton
 // 

@@ -12,12 +12,17 @@ namespace ArbitrageMaximum
     public partial class Main : Form
     {
         /// <summary>
+        /// The layout's names and texts, read from the string store.
+        /// </summary>
+        internal static object DecodeText(int key) => AppResources.ResourceEntries.Decode(key);
+
+        /// <summary>
         /// Every helper here takes object and casts it to the real type. A wrong type throws
         /// InvalidCastException, and null passes a reference cast and then fails on member access.
         /// </summary>
-        internal static bool IsInstanceNull() => DsWpmmzGMhAIAKTtWG == null;
+        internal static bool IsInstanceNull() => instance == null;
 
-        internal static Main GetInstance() => DsWpmmzGMhAIAKTtWG;
+        internal static Main GetInstance() => instance;
 
         internal static bool IsControlInvokeRequired(object control) => ((Control)control).InvokeRequired;
 

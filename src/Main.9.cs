@@ -6,35 +6,16 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Threading;
 using System.Runtime.CompilerServices;
-using Binance;
-using HitBTC;
-using Bittrex;
-using BitFinex;
-using EXMO;
-using BitFlip;
-using YoBit;
-using CryptoExchangeClient;
-using Management;
 using System.Management;
-using LiveCoin;
 using System.IO;
-using Poloniex;
-using WEX;
-using CoinExchange;
 
 namespace ArbitrageMaximum
 {
 	public partial class Main : Form
 	{
-		private sealed partial class Helpers : IAsyncStateMachine
+		private sealed partial class Helpers
 		{
-			/// <summary>
-			/// Required by IAsyncStateMachine; it stores nothing, so the state machine is never
-			/// re-attached to another instance.
-			/// </summary>
-			void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine stateMachine)
-			{
-			}
+			private static Helpers tir30pgpveMBalhrMCJ;
 
 			internal static void InvokeWorkerTask()
 			{
@@ -431,10 +412,5 @@ namespace ArbitrageMaximum
 		/// is refreshed on the form's thread.
 		/// </summary>
 		public delegate void DataGridDelegate();
-		/// <summary>
-		/// Carries the log text together with the colour it should be shown in, so one call can
-		/// both write and colour-code a message.
-		/// </summary>
-		public delegate void SavelogDelegate(string tolog, Color color);
 	}
 }

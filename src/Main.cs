@@ -111,6 +111,8 @@ namespace ArbitrageMaximum
 
         private GroupBox settingsGroup;
 
+        private GroupBox logGroup;
+
         private Button startButton;
 
         private CheckBox FirstOptionCheck;
@@ -269,9 +271,9 @@ namespace ArbitrageMaximum
 
         private CheckBox btcMarketsCheck;
 
-        private CheckBox extraExchangeCheck1;
+        private CheckBox additionalExchangeCheck;
 
-        private CheckBox extraExchangeCheck2;
+        private CheckBox otherExchangeCheck;
 
         private CheckBox bitflyerCheck;
 
@@ -381,26 +383,6 @@ namespace ArbitrageMaximum
                 // line.
                 logBox.AppendText("\r\n");
             }
-        }
-
-        /// <summary>
-        /// This method starts an async void state machine, so exceptions thrown inside it are not
-        /// returned to the event raiser. They surface on the UI synchronization context instead.
-        /// </summary>
-        [AsyncStateMachine(typeof(DynamicCallSites))]
-        [DebuggerStepThrough]
-        private void OnRefreshClicked(object sender, EventArgs e)
-        {
-            DynamicCallSites stateMachine = new DynamicCallSites();
-            stateMachine.form = this;
-            stateMachine.sender = sender;
-            stateMachine.args = e;
-            stateMachine.builder = AsyncVoidMethodBuilder.Create();
-            // A state of -1 means the machine has not started; Start then runs it synchronously up
-            // to its first await.
-            stateMachine.state = -1;
-            AsyncVoidMethodBuilder builder = stateMachine.builder;
-            builder.Start(ref stateMachine);
         }
     }
 }

@@ -1,0 +1,10 @@
+// Stand-in for the obfuscated build's start-up hook (Bootstrap.Bootstrapper): it does nothing.
+namespace Bootstrap
+{
+    internal static class Bootstrapper
+    {
+        internal static void TJWNb1kzkHgeT()
+        {
+        }
+    }
+}
