@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Management;
@@ -51,6 +52,163 @@ namespace ArbitrageMaximum
             isRunning = true;
             Thread thread = new Thread(Scanning);
             thread.Start();
+        }
+
+        /// <summary>
+        /// One scan, on its own thread: the quotes of the checked exchanges, matched by pair, and
+        /// every spread that clears twice the fee and the threshold, shown in the grid.
+        /// </summary>
+        private void Scanning()
+        {
+            try
+            {
+                symbols.Clear();
+                if (ThirdOptionCheck.Checked)
+                {
+                    List<Binance.Quotes> binanceQuotes = Binance.GetQoutes().Result;
+                    if (binanceQuotes == null)
+                    {
+                        Savelog(ThirdOptionCheck.Text + ": no quotes -- " + DateTime.Now + "\r\n", Color.Red);
+                    }
+                    else
+                    {
+                        Dictionary<string, string> names = new Dictionary<string, string>();
+                        foreach (Binance.SymbolDetails details in binanceSymbols)
+                        {
+                            names[details.Symbol] = (details.Base + "/" + details.Depo).ToUpper();
+                        }
+                        foreach (Binance.Quotes quote in binanceQuotes)
+                        {
+                            if (names.ContainsKey(quote.Symbol))
+                            {
+                                symbols.Add(new Symbols { Symbol = names[quote.Symbol], Exchange = ThirdOptionCheck.Text, Ask = quote.AskPrice, Bid = quote.BidPrice, AskVol = quote.AskVolume, BidVol = quote.BidVolume });
+                            }
+                        }
+                    }
+                }
+                if (FirstOptionCheck.Checked)
+                {
+                    List<HitBTC.Quotes> hitBtcQuotes = HitBTC.GetQoutes().Result;
+                    if (hitBtcQuotes == null)
+                    {
+                        Savelog(FirstOptionCheck.Text + ": no quotes -- " + DateTime.Now + "\r\n", Color.Red);
+                    }
+                    else
+                    {
+                        Dictionary<string, string> names = new Dictionary<string, string>();
+                        foreach (HitBTC.SymbolDetails details in hitBtcSymbols)
+                        {
+                            names[details.Symbol] = (details.Base + "/" + details.Depo).ToUpper();
+                        }
+                        foreach (HitBTC.Quotes quote in hitBtcQuotes)
+                        {
+                            if (names.ContainsKey(quote.Symbol))
+                            {
+                                symbols.Add(new Symbols { Symbol = names[quote.Symbol], Exchange = FirstOptionCheck.Text, Ask = quote.AskPrice, Bid = quote.BidPrice, AskVol = quote.AskVolume, BidVol = quote.BidVolume });
+                            }
+                        }
+                    }
+                }
+                if (DefaultOptionCheck.Checked)
+                {
+                    List<Bittrex.Quotes> bittrexQuotes = Bittrex.GetQoutes().Result;
+                    if (bittrexQuotes == null)
+                    {
+                        Savelog(DefaultOptionCheck.Text + ": no quotes -- " + DateTime.Now + "\r\n", Color.Red);
+                    }
+                    else
+                    {
+                        foreach (Bittrex.Quotes quote in bittrexQuotes)
+                        {
+                            // Market names are quote-base: "BTC-ETH" is ETH/BTC.
+                            string[] assets = quote.Symbol.Split('-');
+                            if (assets.Length == 2)
+                            {
+                                symbols.Add(new Symbols { Symbol = (assets[1] + "/" + assets[0]).ToUpper(), Exchange = DefaultOptionCheck.Text, Ask = quote.AskPrice, Bid = quote.BidPrice, AskVol = quote.AskVolume, BidVol = quote.BidVolume });
+                            }
+                        }
+                    }
+                }
+
+                // Entries by pair; a pair that one exchange alone quotes pairs with nothing.
+                Dictionary<string, List<Symbols>> pairs = new Dictionary<string, List<Symbols>>();
+                foreach (Symbols entry in symbols)
+                {
+                    if (!pairs.ContainsKey(entry.Symbol))
+                    {
+                        pairs[entry.Symbol] = new List<Symbols>();
+                    }
+                    pairs[entry.Symbol].Add(entry);
+                }
+
+                // Buy on one exchange at its ask, sell on another at its bid, both ways.
+                List<Table> rows = new List<Table>();
+                foreach (List<Symbols> entries in pairs.Values)
+                {
+                    foreach (Symbols buy in entries)
+                    {
+                        foreach (Symbols sell in entries)
+                        {
+                            if (buy.Exchange == sell.Exchange || !(buy.Ask > 0) || !(sell.Bid > 0))
+                            {
+                                continue;
+                            }
+                            double profit = (sell.Bid.Value - buy.Ask.Value) / buy.Ask.Value - 2 * FeeRatio;
+                            if (profit < ThresholdRatio)
+                            {
+                                continue;
+                            }
+                            if (!(buy.AskVol > 0))
+                            {
+                                FetchVolumes(buy);
+                            }
+                            if (!(sell.BidVol > 0))
+                            {
+                                FetchVolumes(sell);
+                            }
+                            rows.Add(new Table { Symbol = buy.Symbol, Exchange1 = buy.Exchange, Exchange2 = sell.Exchange, FirstBidAsk = buy.Ask.ToString(), SecondBidAsk = sell.Bid.ToString(), AskSize1 = buy.AskVol.ToString(), BidSize2 = sell.BidVol.ToString(), Profit = Math.Round(profit * 100, 2) });
+                        }
+                    }
+                }
+
+                quotes = rows;
+                DataGrid();
+                Savelog("Scan: " + rows.Count + " -- " + DateTime.Now + "\r\n", Color.Green);
+            }
+            catch (Exception ex)
+            {
+                Savelog("Scan: " + ex.Message + " -- " + DateTime.Now + "\r\n", Color.Red);
+            }
+            finally
+            {
+                isRunning = false;
+            }
+        }
+
+        /// <summary>
+        /// Sizes that the ticker did not give, from the top of the exchange's own order book.
+        /// </summary>
+        private void FetchVolumes(Symbols entry)
+        {
+            string[] assets = entry.Symbol.Split('/');
+            if (entry.Exchange == DefaultOptionCheck.Text)
+            {
+                Bittrex.Volumes volumes = Bittrex.GetVolumes(assets[1] + "-" + assets[0]).Result;
+                if (volumes != null)
+                {
+                    entry.AskVol = volumes.AskVolume;
+                    entry.BidVol = volumes.BidVolume;
+                }
+            }
+            else if (entry.Exchange == FirstOptionCheck.Text)
+            {
+                HitBTC.Volumes volumes = HitBTC.GetVolumes(assets[0] + assets[1]).Result;
+                if (volumes != null)
+                {
+                    entry.AskVol = volumes.AskVolume;
+                    entry.BidVol = volumes.BidVolume;
+                }
+            }
         }
 
         public void DataGrid()
