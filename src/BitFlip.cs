@@ -225,10 +225,9 @@ namespace ArbitrageMaximum
                 if (isAsks == true && isBids == true)
                 {
                     out1 = new Volumes();
-                    // Despite the property names, these take the top bid and ask prices, not
-                    // amounts.
-                    out1.BidVolume = level.bids[0].Price;
-                    out1.AskVolume = level.asks[0].Price;
+                    // The amounts at the top bid and ask.
+                    out1.BidVolume = level.bids[0].Amount;
+                    out1.AskVolume = level.asks[0].Amount;
                 }
             }
             catch

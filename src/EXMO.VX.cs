@@ -163,11 +163,10 @@ namespace ArbitrageMaximum
 
                 if (result[symbol].asks == null) { return null; }
                 if (result[symbol].asks.Count <= 0) { return null; }
-                // Element [2] of the first bid/ask row is read as the volume, so each row must
-                // hold at least three numbers; a shorter row throws and the catch below returns
-                // null.
-                volumes.BidVolume = result[symbol].bids[0][2];
-                volumes.AskVolume = result[symbol].asks[0][2];
+                // A row is [price, quantity, amount]; element [1], the quantity, is the volume. A
+                // shorter row throws and the catch below returns null.
+                volumes.BidVolume = result[symbol].bids[0][1];
+                volumes.AskVolume = result[symbol].asks[0][1];
 
                 return volumes;
             }

@@ -37,7 +37,7 @@ namespace ArbitrageMaximum
             ThresholdInput.Enabled = true;
             CapacityInput.Enabled = true;
             AlertCheckBox.Enabled = true;
-            LogCheckBox.Enabled = false;
+            LogCheckBox.Enabled = true;
         }
 
         private void OnStartClick(object sender, EventArgs e)
