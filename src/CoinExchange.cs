@@ -195,8 +195,9 @@ namespace ArbitrageMaximum
                                 if (_base.ContainsKey(json.Result[n].MarketID) && _asset.ContainsKey(json.Result[n].MarketID))
                                 {
                                     Quotes q = new Quotes();
-                                    // The symbol is formed as base, slash, asset.
-                                    q.Symbol = _base[json.Result[n].MarketID] + "/" + _asset[json.Result[n].MarketID];
+                                    // The symbol is formed as asset, slash, base, the _fullX key
+                                    // that GetVolumes looks up.
+                                    q.Symbol = _asset[json.Result[n].MarketID] + "/" + _base[json.Result[n].MarketID];
                                     q.AskPrice = json.Result[n].AskPrice;
                                     q.BidPrice = json.Result[n].BidPrice;
                                     // Volumes stay zero here and are fetched one pair at a time
