@@ -64,7 +64,16 @@ namespace ArbitrageMaximum
             if (out_t.Substring(0, 5) == "<!DOC")
                 return -1;
 
-            Connect connection = JsonConvert.DeserializeObject<Connect>(out_t);
+            Connect connection;
+            try
+            {
+                connection = JsonConvert.DeserializeObject<Connect>(out_t);
+            }
+            catch (Exception)
+            {
+                // Exception text from a failed request, or any other reply that is not JSON.
+                return -1;
+            }
 
             // The server time is in milliseconds, so any positive value means reachable and -1
             // means not.
@@ -120,7 +129,7 @@ namespace ArbitrageMaximum
             {
                 // Inside the try, so a failure here or in parsing yields null rather than an
                 // exception.
-                if (out_t.ToLower().Contains("<h2>Warning: Error 1015"))
+                if (out_t.ToLower().Contains("<h2>warning: error 1015"))
                     return null;
 
                 List<Quotes> syms = JsonConvert.DeserializeObject<List<Quotes>>(out_t);
@@ -153,13 +162,21 @@ namespace ArbitrageMaximum
             if (out_t.Substring(0, 5) == "<!DOC")
                 return null;
 
-            if (out_t.ToLower().Contains("<h2>Warning: Error 1015"))
+            if (out_t.ToLower().Contains("<h2>warning: error 1015"))
                 return null;
         
             List<SymbolDetails> syms = null;
 
           
-            Info info = JsonConvert.DeserializeObject<Info>(out_t);
+            Info info;
+            try
+            {
+                info = JsonConvert.DeserializeObject<Info>(out_t);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
            
             // The response is the exchangeInfo document, and only its symbols array is used; none
             // means no result.

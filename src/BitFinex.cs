@@ -148,9 +148,16 @@ namespace ArbitrageMaximum
                 return null;
             }
 
-            // This deserialize sits outside any try block, so a malformed pair list throws to the
-            // caller instead of returning null.
-            List<string> symbols = Newtonsoft.Json.JsonConvert.DeserializeObject<List<string>>(json);
+            // A reply that is not a JSON list, such as an HTML error page, gives null.
+            List<string> symbols;
+            try
+            {
+                symbols = Newtonsoft.Json.JsonConvert.DeserializeObject<List<string>>(json);
+            }
+            catch
+            {
+                return null;
+            }
 
             // A null result from an empty or "null" body would throw here rather than return null.
             if (symbols.Count <= 0)
@@ -227,16 +234,16 @@ namespace ArbitrageMaximum
 
                     // Цена BID
                     double BidPrice = 0;
-                    // Array slots 1 and 3 hold bid and ask, as in the sample response above. Dots
-                    // become commas so the parse matches a culture with a comma decimal separator;
-                    // under a dot-separator culture the value may be misread. A row that fails
-                    // either parse is skipped, not returned with zero prices.
-                    if (!Double.TryParse((array[j][1]).Replace('.', ','), out BidPrice))
+                    // Array slots 1 and 3 hold bid and ask, as in the sample response above. They
+                    // are read in the invariant culture, as the dot in the response means, under
+                    // any regional settings. A row that fails either parse is skipped, not
+                    // returned with zero prices.
+                    if (!Double.TryParse(array[j][1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out BidPrice))
                         continue;
 
                     // Цена ASK
                     double AskPrice = 0;
-                    if (!Double.TryParse((array[j][3]).Replace('.', ','), out AskPrice))
+                    if (!Double.TryParse(array[j][3], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out AskPrice))
                         continue;
 
                     // Volumes stay zero here; the ticker rows are read only for prices, and sizes

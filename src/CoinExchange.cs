@@ -173,7 +173,7 @@ namespace ArbitrageMaximum
         {
             return Task.Run(async () =>
             {
-                string url = string.Concat(Api_Url, "swap/markets/quotes", "&side=SELL&baseAmount=1");
+                string url = string.Concat(Api_Url, "swap/markets/quotes", "?side=SELL&baseAmount=1");
                 string response = await HttpRequestAsync("", url);
 
                 if (response.Length >= 5 && response.Substring(0, 5) != "Error" && !response.ToLower().Contains("access denied"))

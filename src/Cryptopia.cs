@@ -198,8 +198,6 @@ namespace ArbitrageMaximum
                 // must not treat it as JSON without checking.
                 result = "Exception Caught - Cryptopia - Get1 - " + e2.ToString();
             }
-            // Shows the raw body or error text in a modal box, blocking the UI until it is closed.
-            MessageBox.Show(result);
             return result;
         }
         static async Task<string> FetchPage(string url)

@@ -111,7 +111,13 @@ namespace ArbitrageMaximum {
             }
             // Each entry carries only a best bid and best ask, so volumes are set to zero below
             // and must be fetched separately with GetVolumes.
-            List<QuotesStock> qs = JsonConvert.DeserializeObject<List<QuotesStock>>((string)json);
+            List<QuotesStock> qs;
+            try {
+                qs = JsonConvert.DeserializeObject<List<QuotesStock>>((string)json);
+            }
+            catch {
+                return (null);
+            }
             if (qs != null) {
                 if (qs.Count > 0) {
                     try {

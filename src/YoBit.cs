@@ -129,6 +129,8 @@ namespace ArbitrageMaximum
       string response = await YoBit.GetPageAsync(json, url);
       // GetPageAsync returns a marker string instead of throwing, so callers check the prefix and
       // content for failure text.
+      if (response.Length < 5)
+        return null;
       if (response.Substring(0, 5) == YoBit.GetResourceString(6756))
         return null;
       if (response.ToLower().Contains(YoBit.GetResourceString(6824)))
@@ -184,7 +186,7 @@ namespace ArbitrageMaximum
       for (int i = 0; i < YoBit.URLs.Count; i++)
       {
         string response = await YoBit.GetPageAsync(json, YoBit.URLs[i] + YoBit.GetResourceString(13448));
-        if (response.Substring(0, 5) == YoBit.GetResourceString(6756))
+        if (response.Length < 5 || response.Substring(0, 5) == YoBit.GetResourceString(6756))
           continue;
         // This pauses between batch requests and blocks the calling thread for 200 ms each time.
         Thread.Sleep(200);
@@ -192,13 +194,16 @@ namespace ArbitrageMaximum
           continue;
         try
         {
-          // The response maps each pair symbol to its buy and sell prices. An exception anywhere
-          // in this block skips the rest of this batch and moves on to the next URL.
+          // The response maps each pair symbol to its buy and sell prices; a pair without both is
+          // skipped. An exception anywhere in this block skips the rest of this batch and moves on
+          // to the next URL.
           Dictionary<string, YoBit.QuotesStock> stocks = JsonConvert.DeserializeObject<Dictionary<string, YoBit.QuotesStock>>(response);
           if (stocks == null || stocks.Count <= 0)
             continue;
           foreach (KeyValuePair<string, YoBit.QuotesStock> stock in stocks)
           {
+            if (stock.Value == null || stock.Value.Sell == null || stock.Value.Buy == null)
+              continue;
             YoBit.Quotes quote = new YoBit.Quotes();
             quote.Symbol = stock.Key;
             quote.AskPrice = stock.Value.Sell.Value;

@@ -1,7 +1,8 @@
 // Stand-in for the exchanges' public market data, for the tests: an HttpListener on 127.0.0.1 at a
 // free port. It keeps the order books its caller gives (exchange -> market "BASE/QUOTE" -> bid and
 // ask levels as {price, size}) and computes every answer from them, in the JSON shapes of Binance,
-// Bittrex, HitBTC, BitFinex and CoinExchange. A path it does not know gets an HTML 404 page.
+// Bittrex, HitBTC, BitFinex and CoinExchange. A path it does not know gets an HTML 404 page. Under
+// a path prefix given to SetReply it answers with the caller's status and body instead.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -25,6 +26,7 @@ namespace Stubs
 
         private readonly HttpListener listener = new HttpListener();
         private readonly Dictionary<string, SortedDictionary<string, Book>> exchanges = new Dictionary<string, SortedDictionary<string, Book>>();
+        private readonly Dictionary<string, KeyValuePair<int, string>> replies = new Dictionary<string, KeyValuePair<int, string>>();
 
         /// <summary>
         /// http://127.0.0.1:PORT, without a closing slash.
@@ -68,10 +70,22 @@ namespace Stubs
             }
         }
 
+        /// <summary>
+        /// Every path under the prefix gets this status and body, such as an error page.
+        /// </summary>
+        public void SetReply(string prefix, int status, string body)
+        {
+            lock (exchanges)
+                replies[prefix] = new KeyValuePair<int, string>(status, body);
+        }
+
         public void Clear()
         {
             lock (exchanges)
+            {
                 exchanges.Clear();
+                replies.Clear();
+            }
         }
 
         public void Dispose()
@@ -95,11 +109,19 @@ namespace Stubs
                 string raw = context.Request.RawUrl;
                 int query = raw.IndexOf('?');
                 object answer;
+                KeyValuePair<int, string> reply;
                 lock (exchanges)
+                {
+                    reply = replies.Where(r => raw.StartsWith(r.Key)).Select(r => r.Value).FirstOrDefault();
                     answer = Answer(query < 0 ? raw : raw.Substring(0, query), context.Request.QueryString);
-                byte[] body = Encoding.UTF8.GetBytes(answer == null ? "<!DOCTYPE html><html><body><h1>404 Not Found</h1></body></html>" : JsonConvert.SerializeObject(answer));
-                context.Response.StatusCode = answer == null ? 404 : 200;
-                context.Response.ContentType = answer == null ? "text/html" : "application/json";
+                }
+                if (reply.Value == null)
+                    reply = answer == null
+                        ? new KeyValuePair<int, string>(404, "<!DOCTYPE html><html><body><h1>404 Not Found</h1></body></html>")
+                        : new KeyValuePair<int, string>(200, JsonConvert.SerializeObject(answer));
+                byte[] body = Encoding.UTF8.GetBytes(reply.Value);
+                context.Response.StatusCode = reply.Key;
+                context.Response.ContentType = reply.Value.StartsWith("<") ? "text/html" : "application/json";
                 context.Response.ContentLength64 = body.Length;
                 context.Response.OutputStream.Write(body, 0, body.Length);
                 context.Response.Close();
@@ -204,7 +226,7 @@ namespace Stubs
             List<KeyValuePair<string, Book>> markets = Markets("CoinExchange");
             if (path == "/v1/public/marketsummary")
                 return new { success = "1", request = "", message = "", result = markets.Select((m, i) => new { MarketID = i + 1, MarketAssetCode = Base(m.Key), BaseCurrencyCode = Quote(m.Key) }) };
-            if (path == "/v1/public/swap/markets/quotes&side=SELL&baseAmount=1")
+            if (path == "/v1/public/swap/markets/quotes" && query["side"] == "SELL" && query["baseAmount"] == "1")
                 return new { success = "1", request = "", message = "", result = markets.Select((m, i) => new { MarketID = i + 1, BidPrice = Best(m.Value.Bids, 0) ?? 0, AskPrice = Best(m.Value.Asks, 0) ?? 0 }) };
             if (path.StartsWith("/v1/public/marketdata/"))
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Stubs;
@@ -102,6 +103,24 @@ namespace ArbitrageMaximum.Tests
             Assert.Null(await HitBTC.GetVolumes("ETHBTC"));
             Assert.Null(await BitFinex.GetVolumes("ethbtc"));
             Assert.False(await CoinExchange.GetInstruments());
+            Assert.Null(await LiveCoin.GetQoutes());
+        }
+
+        [Fact]
+        public async Task ARateLimitPageOrAnEmptyBodyGivesNull()
+        {
+            TwoMarkets("Binance");
+            StandIn.SetReply("/limited", 429, "<html><body><h2>Warning: Error 1015</h2><p>You are being rate limited</p></body></html>");
+            StandIn.SetReply("/empty", 200, "");
+
+            PointClientsAt(StandIn.Url + "/limited");
+            Assert.Null(await Binance.GetSymbolDetails());
+            Assert.Null(await Binance.GetQoutes());
+
+            PointClientsAt(StandIn.Url + "/empty");
+            Assert.Null(await YoBit.GetSymbols());
+            YoBit.URLs = new List<string> { StandIn.Url + "/empty/" };
+            Assert.Null(await YoBit.GetQoutes());
         }
 
         [Fact]
@@ -126,6 +145,8 @@ namespace ArbitrageMaximum.Tests
         {
             PointClientsAt("http://127.0.0.1:" + ExchangeStandIn.FreePort());
 
+            Assert.Equal(-1, await Binance.TestConnection());
+            Assert.Null(await Binance.GetSymbolDetails());
             Assert.Null(await Binance.GetQoutes());
             Assert.Null(await Bittrex.GetQoutes());
             Assert.Null(await Bittrex.GetVolumes("BTC-ETH"));

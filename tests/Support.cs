@@ -44,6 +44,8 @@ namespace ArbitrageMaximum.Tests
             SetStatic(typeof(Bittrex), "apiBase", url + "/api/v1.1");
             SetStatic(typeof(BitFinex), "ApiUrl", url);
             SetStatic(typeof(CoinExchange), "Api_Url", url + "/v1/public/");
+            SetStatic(typeof(LiveCoin), "baseUrl", url + "/");
+            SetStatic(typeof(YoBit), "baseUrl", url + "/");
         }
 
         /// <summary>
