@@ -108,17 +108,18 @@ namespace Stubs
                 }
                 string raw = context.Request.RawUrl;
                 int query = raw.IndexOf('?');
-                object answer;
                 KeyValuePair<int, string> reply;
                 lock (exchanges)
                 {
                     reply = replies.Where(r => raw.StartsWith(r.Key)).Select(r => r.Value).FirstOrDefault();
-                    answer = Answer(query < 0 ? raw : raw.Substring(0, query), context.Request.QueryString);
+                    if (reply.Value == null)
+                    {
+                        object answer = Answer(query < 0 ? raw : raw.Substring(0, query), context.Request.QueryString);
+                        reply = answer == null
+                            ? new KeyValuePair<int, string>(404, "<!DOCTYPE html><html><body><h1>404 Not Found</h1></body></html>")
+                            : new KeyValuePair<int, string>(200, JsonConvert.SerializeObject(answer));
+                    }
                 }
-                if (reply.Value == null)
-                    reply = answer == null
-                        ? new KeyValuePair<int, string>(404, "<!DOCTYPE html><html><body><h1>404 Not Found</h1></body></html>")
-                        : new KeyValuePair<int, string>(200, JsonConvert.SerializeObject(answer));
                 byte[] body = Encoding.UTF8.GetBytes(reply.Value);
                 context.Response.StatusCode = reply.Key;
                 context.Response.ContentType = reply.Value.StartsWith("<") ? "text/html" : "application/json";
