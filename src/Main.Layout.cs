@@ -27,7 +27,7 @@ dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
 // does near the end.
 resources = new System.ComponentModel.ComponentResourceManager(typeof(Main));
 this.mainSplitter = new System.Windows.Forms.SplitContainer();
-this.resultsGroupBox = new System.Windows.Forms.GroupBox();
+this.exchangeChoiceGroup = new System.Windows.Forms.GroupBox();
 this.btcMarketsCheck = new System.Windows.Forms.CheckBox();
 this.additionalExchangeCheck = new System.Windows.Forms.CheckBox();
 this.otherExchangeCheck = new System.Windows.Forms.CheckBox();
@@ -60,7 +60,7 @@ this.bitstampCheck = new System.Windows.Forms.CheckBox();
 this.okexCheck = new System.Windows.Forms.CheckBox();
 this.huobiCheck = new System.Windows.Forms.CheckBox();
 this.ItemSelector = new System.Windows.Forms.ComboBox();
-this.SixthOptionCheck = new System.Windows.Forms.CheckBox();
+this.baseExchangeOnlyCheck = new System.Windows.Forms.CheckBox();
 this.notifyCheck = new System.Windows.Forms.CheckBox();
 this.cryptopiaCheck = new System.Windows.Forms.CheckBox();
 this.bitfinexCheck = new System.Windows.Forms.CheckBox();
@@ -70,12 +70,12 @@ this.poloniexCheck = new System.Windows.Forms.CheckBox();
 this.apiGroup = new System.Windows.Forms.GroupBox();
 this.SourceNameBox = new System.Windows.Forms.TextBox();
 this.startButton = new System.Windows.Forms.Button();
-this.FirstOptionCheck = new System.Windows.Forms.CheckBox();
-this.DefaultOptionCheck = new System.Windows.Forms.CheckBox();
-this.ThirdOptionCheck = new System.Windows.Forms.CheckBox();
+this.hitbtcCheck = new System.Windows.Forms.CheckBox();
+this.bittrexCheck = new System.Windows.Forms.CheckBox();
+this.binanceCheck = new System.Windows.Forms.CheckBox();
 this.intervalLabel = new System.Windows.Forms.Label();
 this.logSplitter = new System.Windows.Forms.SplitContainer();
-this.exchangeGroup = new System.Windows.Forms.GroupBox();
+this.scanSettingsGroup = new System.Windows.Forms.GroupBox();
 this.LogCheckBox = new System.Windows.Forms.CheckBox();
 this.CapacityInput = new System.Windows.Forms.NumericUpDown();
 this.CapacityLabel = new System.Windows.Forms.Label();
@@ -85,11 +85,11 @@ this.AlertCheckBox = new System.Windows.Forms.CheckBox();
 this.FeePercentInput = new System.Windows.Forms.NumericUpDown();
 this.StatusLabel = new System.Windows.Forms.Label();
 this.AutoSaveCheckBox = new System.Windows.Forms.CheckBox();
-this.applyButton = new System.Windows.Forms.Button();
+this.backButton = new System.Windows.Forms.Button();
 this.ResultLabel = new System.Windows.Forms.Label();
 this.OutputTextBox = new System.Windows.Forms.RichTextBox();
-this.StartButton = new System.Windows.Forms.Button();
-this.StopButton = new System.Windows.Forms.Button();
+this.stopButton = new System.Windows.Forms.Button();
+this.applyButton = new System.Windows.Forms.Button();
 this.PercentInput = new System.Windows.Forms.NumericUpDown();
 this.PercentLabel = new System.Windows.Forms.Label();
 this.EnableCheckBox = new System.Windows.Forms.CheckBox();
@@ -104,19 +104,19 @@ this.OptionSixRadio = new System.Windows.Forms.RadioButton();
 this.OptionSevenRadio = new System.Windows.Forms.RadioButton();
 this.EighthModeRadio = new System.Windows.Forms.RadioButton();
 this.NinthModeRadio = new System.Windows.Forms.RadioButton();
-this.FirstAmountInput = new System.Windows.Forms.NumericUpDown();
+this.intervalInput = new System.Windows.Forms.NumericUpDown();
 this.ProfitLabel = new System.Windows.Forms.Label();
 this.tableSplitter = new System.Windows.Forms.SplitContainer();
 this.quotesGroup = new System.Windows.Forms.GroupBox();
 this.quoteGrid = new System.Windows.Forms.DataGridView();
-this.exchangeColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-this.pairColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-this.bidColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-this.askColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-this.spreadColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-this.volumeColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+this.symbolColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+this.exchange1Column = new System.Windows.Forms.DataGridViewTextBoxColumn();
+this.exchange2Column = new System.Windows.Forms.DataGridViewTextBoxColumn();
+this.firstBidAskColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+this.secondBidAskColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+this.askSize1Column = new System.Windows.Forms.DataGridViewTextBoxColumn();
+this.bidSize2Column = new System.Windows.Forms.DataGridViewTextBoxColumn();
 this.profitColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-this.statusColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
 this.logGroup = new System.Windows.Forms.GroupBox();
 this.logBox = new System.Windows.Forms.RichTextBox();
 // Created with this.components so the timer is disposed together with the form. No Interval or
@@ -129,19 +129,19 @@ this.foxbitCheck = new System.Windows.Forms.CheckBox();
 this.mainSplitter.Panel1.SuspendLayout();
 this.mainSplitter.Panel2.SuspendLayout();
 this.mainSplitter.SuspendLayout();
-this.resultsGroupBox.SuspendLayout();
+this.exchangeChoiceGroup.SuspendLayout();
 this.apiGroup.SuspendLayout();
 ((System.ComponentModel.ISupportInitialize)(this.logSplitter)).BeginInit();
 this.logSplitter.Panel1.SuspendLayout();
 this.logSplitter.Panel2.SuspendLayout();
 this.logSplitter.SuspendLayout();
-this.exchangeGroup.SuspendLayout();
+this.scanSettingsGroup.SuspendLayout();
 ((System.ComponentModel.ISupportInitialize)(this.CapacityInput)).BeginInit();
 ((System.ComponentModel.ISupportInitialize)(this.ThresholdInput)).BeginInit();
 ((System.ComponentModel.ISupportInitialize)(this.FeePercentInput)).BeginInit();
 ((System.ComponentModel.ISupportInitialize)(this.PercentInput)).BeginInit();
 this.ModeGroup.SuspendLayout();
-((System.ComponentModel.ISupportInitialize)(this.FirstAmountInput)).BeginInit();
+((System.ComponentModel.ISupportInitialize)(this.intervalInput)).BeginInit();
 ((System.ComponentModel.ISupportInitialize)(this.tableSplitter)).BeginInit();
 this.tableSplitter.Panel1.SuspendLayout();
 this.tableSplitter.Panel2.SuspendLayout();
@@ -165,78 +165,78 @@ this.mainSplitter.Name = AppResources.ResourceEntries.Decode(1884);
 // 
 // mainSplitter.Panel1
 // 
-this.mainSplitter.Panel1.Controls.Add(this.resultsGroupBox);
+this.mainSplitter.Panel1.Controls.Add(this.exchangeChoiceGroup);
 // 
 // mainSplitter.Panel2
 // 
 this.mainSplitter.Panel2.Controls.Add(this.logSplitter);
 this.mainSplitter.Size = new System.Drawing.Size(1337, 719);
-// Matches resultsGroupBox width 189. With the default 4 px splitter, the right panel gets 1337 -
-// 189 - 4 = 1144, which is the width given to logSplitter.
+// Matches exchangeChoiceGroup width 189. With the default 4 px splitter, the right panel gets
+// 1337 - 189 - 4 = 1144, which is the width given to logSplitter.
 this.mainSplitter.SplitterDistance = 189;
 this.mainSplitter.TabIndex = 0;
 // 
-// resultsGroupBox
+// exchangeChoiceGroup
 // 
-this.resultsGroupBox.Controls.Add(this.foxbitCheck);
-this.resultsGroupBox.Controls.Add(this.btcMarketsCheck);
-this.resultsGroupBox.Controls.Add(this.additionalExchangeCheck);
-this.resultsGroupBox.Controls.Add(this.otherExchangeCheck);
-this.resultsGroupBox.Controls.Add(this.bitflyerCheck);
-this.resultsGroupBox.Controls.Add(this.zebpayCheck);
-this.resultsGroupBox.Controls.Add(this.coinmateCheck);
-this.resultsGroupBox.Controls.Add(this.braziliexCheck);
-this.resultsGroupBox.Controls.Add(this.bitgrailCheck);
-this.resultsGroupBox.Controls.Add(this.coinexCheck);
-this.resultsGroupBox.Controls.Add(this.lakeBtcCheck);
-this.resultsGroupBox.Controls.Add(this.gdaxCheck);
-this.resultsGroupBox.Controls.Add(this.quoineCheck);
-this.resultsGroupBox.Controls.Add(this.bitbayCheck);
-this.resultsGroupBox.Controls.Add(this.itbitCheck);
-this.resultsGroupBox.Controls.Add(this.bitzCheck);
-this.resultsGroupBox.Controls.Add(this.coinoneCheck);
-this.resultsGroupBox.Controls.Add(this.korbitCheck);
-this.resultsGroupBox.Controls.Add(this.livecoinCheck);
-this.resultsGroupBox.Controls.Add(this.yobitCheck);
-this.resultsGroupBox.Controls.Add(this.hitbtcCheck2);
-this.resultsGroupBox.Controls.Add(this.geminiCheck);
-this.resultsGroupBox.Controls.Add(this.cobinhoodCheck);
-this.resultsGroupBox.Controls.Add(this.bitmexCheck);
-this.resultsGroupBox.Controls.Add(this.ethfinexCheck);
-this.resultsGroupBox.Controls.Add(this.bithumbCheck);
-this.resultsGroupBox.Controls.Add(this.coinbaseCheck);
-this.resultsGroupBox.Controls.Add(this.bittrexCheck2);
-this.resultsGroupBox.Controls.Add(this.krakenCheck);
-this.resultsGroupBox.Controls.Add(this.bitstampCheck);
-this.resultsGroupBox.Controls.Add(this.okexCheck);
-this.resultsGroupBox.Controls.Add(this.huobiCheck);
-this.resultsGroupBox.Controls.Add(this.ItemSelector);
-this.resultsGroupBox.Controls.Add(this.SixthOptionCheck);
-this.resultsGroupBox.Controls.Add(this.notifyCheck);
-this.resultsGroupBox.Controls.Add(this.cryptopiaCheck);
-this.resultsGroupBox.Controls.Add(this.bitfinexCheck);
-this.resultsGroupBox.Controls.Add(this.exmoCheck);
-this.resultsGroupBox.Controls.Add(this.cexCheck);
-this.resultsGroupBox.Controls.Add(this.poloniexCheck);
-this.resultsGroupBox.Controls.Add(this.apiGroup);
-this.resultsGroupBox.Controls.Add(this.startButton);
-this.resultsGroupBox.Controls.Add(this.FirstOptionCheck);
-this.resultsGroupBox.Controls.Add(this.DefaultOptionCheck);
-this.resultsGroupBox.Controls.Add(this.ThirdOptionCheck);
-this.resultsGroupBox.Controls.Add(this.intervalLabel);
-this.resultsGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
-this.resultsGroupBox.Location = new System.Drawing.Point(0, 0);
-this.resultsGroupBox.Name = AppResources.ResourceEntries.Decode(1918);
-this.resultsGroupBox.Size = new System.Drawing.Size(189, 719);
-this.resultsGroupBox.TabIndex = 0;
-this.resultsGroupBox.TabStop = false;
-this.resultsGroupBox.Text = (string)DecodeText(1940);
+this.exchangeChoiceGroup.Controls.Add(this.foxbitCheck);
+this.exchangeChoiceGroup.Controls.Add(this.btcMarketsCheck);
+this.exchangeChoiceGroup.Controls.Add(this.additionalExchangeCheck);
+this.exchangeChoiceGroup.Controls.Add(this.otherExchangeCheck);
+this.exchangeChoiceGroup.Controls.Add(this.bitflyerCheck);
+this.exchangeChoiceGroup.Controls.Add(this.zebpayCheck);
+this.exchangeChoiceGroup.Controls.Add(this.coinmateCheck);
+this.exchangeChoiceGroup.Controls.Add(this.braziliexCheck);
+this.exchangeChoiceGroup.Controls.Add(this.bitgrailCheck);
+this.exchangeChoiceGroup.Controls.Add(this.coinexCheck);
+this.exchangeChoiceGroup.Controls.Add(this.lakeBtcCheck);
+this.exchangeChoiceGroup.Controls.Add(this.gdaxCheck);
+this.exchangeChoiceGroup.Controls.Add(this.quoineCheck);
+this.exchangeChoiceGroup.Controls.Add(this.bitbayCheck);
+this.exchangeChoiceGroup.Controls.Add(this.itbitCheck);
+this.exchangeChoiceGroup.Controls.Add(this.bitzCheck);
+this.exchangeChoiceGroup.Controls.Add(this.coinoneCheck);
+this.exchangeChoiceGroup.Controls.Add(this.korbitCheck);
+this.exchangeChoiceGroup.Controls.Add(this.livecoinCheck);
+this.exchangeChoiceGroup.Controls.Add(this.yobitCheck);
+this.exchangeChoiceGroup.Controls.Add(this.hitbtcCheck2);
+this.exchangeChoiceGroup.Controls.Add(this.geminiCheck);
+this.exchangeChoiceGroup.Controls.Add(this.cobinhoodCheck);
+this.exchangeChoiceGroup.Controls.Add(this.bitmexCheck);
+this.exchangeChoiceGroup.Controls.Add(this.ethfinexCheck);
+this.exchangeChoiceGroup.Controls.Add(this.bithumbCheck);
+this.exchangeChoiceGroup.Controls.Add(this.coinbaseCheck);
+this.exchangeChoiceGroup.Controls.Add(this.bittrexCheck2);
+this.exchangeChoiceGroup.Controls.Add(this.krakenCheck);
+this.exchangeChoiceGroup.Controls.Add(this.bitstampCheck);
+this.exchangeChoiceGroup.Controls.Add(this.okexCheck);
+this.exchangeChoiceGroup.Controls.Add(this.huobiCheck);
+this.exchangeChoiceGroup.Controls.Add(this.ItemSelector);
+this.exchangeChoiceGroup.Controls.Add(this.baseExchangeOnlyCheck);
+this.exchangeChoiceGroup.Controls.Add(this.notifyCheck);
+this.exchangeChoiceGroup.Controls.Add(this.cryptopiaCheck);
+this.exchangeChoiceGroup.Controls.Add(this.bitfinexCheck);
+this.exchangeChoiceGroup.Controls.Add(this.exmoCheck);
+this.exchangeChoiceGroup.Controls.Add(this.cexCheck);
+this.exchangeChoiceGroup.Controls.Add(this.poloniexCheck);
+this.exchangeChoiceGroup.Controls.Add(this.apiGroup);
+this.exchangeChoiceGroup.Controls.Add(this.startButton);
+this.exchangeChoiceGroup.Controls.Add(this.hitbtcCheck);
+this.exchangeChoiceGroup.Controls.Add(this.bittrexCheck);
+this.exchangeChoiceGroup.Controls.Add(this.binanceCheck);
+this.exchangeChoiceGroup.Controls.Add(this.intervalLabel);
+this.exchangeChoiceGroup.Dock = System.Windows.Forms.DockStyle.Fill;
+this.exchangeChoiceGroup.Location = new System.Drawing.Point(0, 0);
+this.exchangeChoiceGroup.Name = AppResources.ResourceEntries.Decode(1918);
+this.exchangeChoiceGroup.Size = new System.Drawing.Size(189, 719);
+this.exchangeChoiceGroup.TabIndex = 0;
+this.exchangeChoiceGroup.TabStop = false;
+this.exchangeChoiceGroup.Text = (string)DecodeText(1940);
 // 
 // btcMarketsCheck
 // 
 this.btcMarketsCheck.AutoSize = true;
-// Every exchange check box starts disabled. Only ThirdOptionCheck, DefaultOptionCheck and
-// FirstOptionCheck start enabled in this group, so code elsewhere must enable the rest before they
+// Every exchange check box starts disabled. Only binanceCheck, bittrexCheck and
+// hitbtcCheck start enabled in this group, so code elsewhere must enable the rest before they
 // can be ticked.
 this.btcMarketsCheck.Enabled = false;
 this.btcMarketsCheck.Location = new System.Drawing.Point(12, 250);
@@ -581,7 +581,7 @@ this.huobiCheck.UseVisualStyleBackColor = true;
 this.ItemSelector.Enabled = false;
 this.ItemSelector.FormattingEnabled = true;
 // Several list entries reuse the same resource keys as check box texts. 1270, 1288 and 1306 are
-// the texts of ThirdOptionCheck, DefaultOptionCheck and FirstOptionCheck. 3224, 3244, 3284, 3304
+// the texts of binanceCheck, bittrexCheck and hitbtcCheck. 3224, 3244, 3284, 3304
 // and 3328 are the texts of poloniexCheck, cexCheck, bitfinexCheck, cryptopiaCheck and
 // notifyCheck. Changing one of those resources changes both the box and the list entry.
 this.ItemSelector.Items.AddRange(new object[] {
@@ -603,16 +603,16 @@ this.ItemSelector.Name = AppResources.ResourceEntries.Decode(3398);
 this.ItemSelector.Size = new System.Drawing.Size(162, 21);
 this.ItemSelector.TabIndex = 15;
 // 
-// SixthOptionCheck
+// baseExchangeOnlyCheck
 // 
-this.SixthOptionCheck.AutoSize = true;
-this.SixthOptionCheck.Enabled = false;
-this.SixthOptionCheck.Location = new System.Drawing.Point(15, 554);
-this.SixthOptionCheck.Name = (string)DecodeText(3420);
-this.SixthOptionCheck.Size = new System.Drawing.Size(163, 17);
-this.SixthOptionCheck.TabIndex = 14;
-this.SixthOptionCheck.Text = (string)DecodeText(3444);
-this.SixthOptionCheck.UseVisualStyleBackColor = true;
+this.baseExchangeOnlyCheck.AutoSize = true;
+this.baseExchangeOnlyCheck.Enabled = false;
+this.baseExchangeOnlyCheck.Location = new System.Drawing.Point(15, 554);
+this.baseExchangeOnlyCheck.Name = (string)DecodeText(3420);
+this.baseExchangeOnlyCheck.Size = new System.Drawing.Size(163, 17);
+this.baseExchangeOnlyCheck.TabIndex = 14;
+this.baseExchangeOnlyCheck.Text = (string)DecodeText(3444);
+this.baseExchangeOnlyCheck.UseVisualStyleBackColor = true;
 // 
 // notifyCheck
 // 
@@ -706,40 +706,40 @@ this.startButton.Size = new System.Drawing.Size(174, 41);
 this.startButton.TabIndex = 4;
 this.startButton.Text = (string)DecodeText(3740);
 this.startButton.UseVisualStyleBackColor = true;
-// Click wiring by handler name: startButton runs onStarting, StartButton runs
-// StartScan_Click, StopButton runs SaveSettings, applyButton runs OnClearClick, and the timer
+// Click wiring by handler name: startButton runs onStarting, stopButton runs
+// StopScan_Click, applyButton runs SaveSettings, backButton runs OnClearClick, and the timer
 // Tick runs OnStartClick. Renaming a handler means updating its line here.
 this.startButton.Click += new System.EventHandler(this.onStarting);
 // 
-// FirstOptionCheck
+// hitbtcCheck
 // 
-this.FirstOptionCheck.AutoSize = true;
-this.FirstOptionCheck.Location = new System.Drawing.Point(15, 89);
-this.FirstOptionCheck.Name = (string)DecodeText(3762);
-this.FirstOptionCheck.Size = new System.Drawing.Size(60, 17);
-this.FirstOptionCheck.TabIndex = 3;
-this.FirstOptionCheck.Text = (string)DecodeText(1306);
-this.FirstOptionCheck.UseVisualStyleBackColor = true;
+this.hitbtcCheck.AutoSize = true;
+this.hitbtcCheck.Location = new System.Drawing.Point(15, 89);
+this.hitbtcCheck.Name = (string)DecodeText(3762);
+this.hitbtcCheck.Size = new System.Drawing.Size(60, 17);
+this.hitbtcCheck.TabIndex = 3;
+this.hitbtcCheck.Text = (string)DecodeText(1306);
+this.hitbtcCheck.UseVisualStyleBackColor = true;
 // 
-// DefaultOptionCheck
+// bittrexCheck
 // 
-this.DefaultOptionCheck.AutoSize = true;
-this.DefaultOptionCheck.Location = new System.Drawing.Point(15, 66);
-this.DefaultOptionCheck.Name = (string)DecodeText(3784);
-this.DefaultOptionCheck.Size = new System.Drawing.Size(55, 17);
-this.DefaultOptionCheck.TabIndex = 2;
-this.DefaultOptionCheck.Text = (string)DecodeText(1288);
-this.DefaultOptionCheck.UseVisualStyleBackColor = true;
+this.bittrexCheck.AutoSize = true;
+this.bittrexCheck.Location = new System.Drawing.Point(15, 66);
+this.bittrexCheck.Name = (string)DecodeText(3784);
+this.bittrexCheck.Size = new System.Drawing.Size(55, 17);
+this.bittrexCheck.TabIndex = 2;
+this.bittrexCheck.Text = (string)DecodeText(1288);
+this.bittrexCheck.UseVisualStyleBackColor = true;
 // 
-// ThirdOptionCheck
+// binanceCheck
 // 
-this.ThirdOptionCheck.AutoSize = true;
-this.ThirdOptionCheck.Location = new System.Drawing.Point(15, 43);
-this.ThirdOptionCheck.Name = AppResources.ResourceEntries.Decode(3806);
-this.ThirdOptionCheck.Size = new System.Drawing.Size(65, 17);
-this.ThirdOptionCheck.TabIndex = 1;
-this.ThirdOptionCheck.Text = (string)DecodeText(1270);
-this.ThirdOptionCheck.UseVisualStyleBackColor = true;
+this.binanceCheck.AutoSize = true;
+this.binanceCheck.Location = new System.Drawing.Point(15, 43);
+this.binanceCheck.Name = AppResources.ResourceEntries.Decode(3806);
+this.binanceCheck.Size = new System.Drawing.Size(65, 17);
+this.binanceCheck.TabIndex = 1;
+this.binanceCheck.Text = (string)DecodeText(1270);
+this.binanceCheck.UseVisualStyleBackColor = true;
 // 
 // intervalLabel
 // 
@@ -761,50 +761,50 @@ this.logSplitter.Orientation = System.Windows.Forms.Orientation.Horizontal;
 // 
 // logSplitter.Panel1
 // 
-this.logSplitter.Panel1.Controls.Add(this.exchangeGroup);
+this.logSplitter.Panel1.Controls.Add(this.scanSettingsGroup);
 // 
 // logSplitter.Panel2
 // 
 this.logSplitter.Panel2.Controls.Add(this.tableSplitter);
 this.logSplitter.Size = new System.Drawing.Size(1144, 719);
-// Matches exchangeGroup height 132. The lower panel gets 719 - 132 - 4 = 583, which is the height
-// given to tableSplitter.
+// Matches scanSettingsGroup height 132. The lower panel gets 719 - 132 - 4 = 583, which is the
+// height given to tableSplitter.
 this.logSplitter.SplitterDistance = 132;
 this.logSplitter.TabIndex = 0;
 // 
-// exchangeGroup
+// scanSettingsGroup
 // 
-this.exchangeGroup.Controls.Add(this.LogCheckBox);
-this.exchangeGroup.Controls.Add(this.CapacityInput);
-this.exchangeGroup.Controls.Add(this.CapacityLabel);
-this.exchangeGroup.Controls.Add(this.ThresholdInput);
-this.exchangeGroup.Controls.Add(this.ThresholdLabel);
-this.exchangeGroup.Controls.Add(this.AlertCheckBox);
-this.exchangeGroup.Controls.Add(this.FeePercentInput);
-this.exchangeGroup.Controls.Add(this.StatusLabel);
-this.exchangeGroup.Controls.Add(this.AutoSaveCheckBox);
-this.exchangeGroup.Controls.Add(this.applyButton);
-this.exchangeGroup.Controls.Add(this.ResultLabel);
-this.exchangeGroup.Controls.Add(this.OutputTextBox);
-this.exchangeGroup.Controls.Add(this.StartButton);
-this.exchangeGroup.Controls.Add(this.StopButton);
-this.exchangeGroup.Controls.Add(this.PercentInput);
-this.exchangeGroup.Controls.Add(this.PercentLabel);
-this.exchangeGroup.Controls.Add(this.EnableCheckBox);
-this.exchangeGroup.Controls.Add(this.ModeGroup);
-this.exchangeGroup.Controls.Add(this.FirstAmountInput);
-this.exchangeGroup.Controls.Add(this.ProfitLabel);
-this.exchangeGroup.Dock = System.Windows.Forms.DockStyle.Fill;
+this.scanSettingsGroup.Controls.Add(this.LogCheckBox);
+this.scanSettingsGroup.Controls.Add(this.CapacityInput);
+this.scanSettingsGroup.Controls.Add(this.CapacityLabel);
+this.scanSettingsGroup.Controls.Add(this.ThresholdInput);
+this.scanSettingsGroup.Controls.Add(this.ThresholdLabel);
+this.scanSettingsGroup.Controls.Add(this.AlertCheckBox);
+this.scanSettingsGroup.Controls.Add(this.FeePercentInput);
+this.scanSettingsGroup.Controls.Add(this.StatusLabel);
+this.scanSettingsGroup.Controls.Add(this.AutoSaveCheckBox);
+this.scanSettingsGroup.Controls.Add(this.backButton);
+this.scanSettingsGroup.Controls.Add(this.ResultLabel);
+this.scanSettingsGroup.Controls.Add(this.OutputTextBox);
+this.scanSettingsGroup.Controls.Add(this.stopButton);
+this.scanSettingsGroup.Controls.Add(this.applyButton);
+this.scanSettingsGroup.Controls.Add(this.PercentInput);
+this.scanSettingsGroup.Controls.Add(this.PercentLabel);
+this.scanSettingsGroup.Controls.Add(this.EnableCheckBox);
+this.scanSettingsGroup.Controls.Add(this.ModeGroup);
+this.scanSettingsGroup.Controls.Add(this.intervalInput);
+this.scanSettingsGroup.Controls.Add(this.ProfitLabel);
+this.scanSettingsGroup.Dock = System.Windows.Forms.DockStyle.Fill;
 // The whole settings group starts disabled. A disabled container disables all its children, so
-// StartButton, StopButton, applyButton and every input here stay unusable until
-// exchangeGroup.Enabled is set true, whatever their own Enabled value is.
-this.exchangeGroup.Enabled = false;
-this.exchangeGroup.Location = new System.Drawing.Point(0, 0);
-this.exchangeGroup.Name = (string)DecodeText(3920);
-this.exchangeGroup.Size = new System.Drawing.Size(1144, 132);
-this.exchangeGroup.TabIndex = 0;
-this.exchangeGroup.TabStop = false;
-this.exchangeGroup.Text = (string)DecodeText(3942);
+// stopButton, applyButton, backButton and every input here stay unusable until
+// scanSettingsGroup.Enabled is set true, whatever their own Enabled value is.
+this.scanSettingsGroup.Enabled = false;
+this.scanSettingsGroup.Location = new System.Drawing.Point(0, 0);
+this.scanSettingsGroup.Name = (string)DecodeText(3920);
+this.scanSettingsGroup.Size = new System.Drawing.Size(1144, 132);
+this.scanSettingsGroup.TabIndex = 0;
+this.scanSettingsGroup.TabStop = false;
+this.scanSettingsGroup.Text = (string)DecodeText(3942);
 // 
 // LogCheckBox
 // 
@@ -903,15 +903,15 @@ this.AutoSaveCheckBox.TabIndex = 13;
 this.AutoSaveCheckBox.Text = (string)DecodeText(4416);
 this.AutoSaveCheckBox.UseVisualStyleBackColor = true;
 // 
-// applyButton
+// backButton
 // 
-this.applyButton.Location = new System.Drawing.Point(974, 85);
-this.applyButton.Name = (string)DecodeText(4454);
-this.applyButton.Size = new System.Drawing.Size(161, 32);
-this.applyButton.TabIndex = 12;
-this.applyButton.Text = (string)DecodeText(4472);
-this.applyButton.UseVisualStyleBackColor = true;
-this.applyButton.Click += new System.EventHandler(this.OnClearClick);
+this.backButton.Location = new System.Drawing.Point(974, 85);
+this.backButton.Name = (string)DecodeText(4454);
+this.backButton.Size = new System.Drawing.Size(161, 32);
+this.backButton.TabIndex = 12;
+this.backButton.Text = (string)DecodeText(4472);
+this.backButton.UseVisualStyleBackColor = true;
+this.backButton.Click += new System.EventHandler(this.OnClearClick);
 // 
 // ResultLabel
 // 
@@ -930,26 +930,26 @@ this.OutputTextBox.Size = new System.Drawing.Size(100, 89);
 this.OutputTextBox.TabIndex = 9;
 this.OutputTextBox.Text = "";
 // 
-// StartButton
+// stopButton
 // 
-this.StartButton.Enabled = false;
-this.StartButton.Location = new System.Drawing.Point(974, 51);
-this.StartButton.Name = (string)DecodeText(4604);
-this.StartButton.Size = new System.Drawing.Size(161, 30);
-this.StartButton.TabIndex = 7;
-this.StartButton.Text = (string)DecodeText(4622);
-this.StartButton.UseVisualStyleBackColor = true;
-this.StartButton.Click += new System.EventHandler(this.StartScan_Click);
+this.stopButton.Enabled = false;
+this.stopButton.Location = new System.Drawing.Point(974, 51);
+this.stopButton.Name = (string)DecodeText(4604);
+this.stopButton.Size = new System.Drawing.Size(161, 30);
+this.stopButton.TabIndex = 7;
+this.stopButton.Text = (string)DecodeText(4622);
+this.stopButton.UseVisualStyleBackColor = true;
+this.stopButton.Click += new System.EventHandler(this.StopScan_Click);
 // 
-// StopButton
+// applyButton
 // 
-this.StopButton.Location = new System.Drawing.Point(974, 14);
-this.StopButton.Name = (string)DecodeText(4646);
-this.StopButton.Size = new System.Drawing.Size(161, 31);
-this.StopButton.TabIndex = 6;
-this.StopButton.Text = (string)DecodeText(4664);
-this.StopButton.UseVisualStyleBackColor = true;
-this.StopButton.Click += new System.EventHandler(this.SaveSettings);
+this.applyButton.Location = new System.Drawing.Point(974, 14);
+this.applyButton.Name = (string)DecodeText(4646);
+this.applyButton.Size = new System.Drawing.Size(161, 31);
+this.applyButton.TabIndex = 6;
+this.applyButton.Text = (string)DecodeText(4664);
+this.applyButton.UseVisualStyleBackColor = true;
+this.applyButton.Click += new System.EventHandler(this.SaveSettings);
 // 
 // PercentInput
 // 
@@ -1112,26 +1112,26 @@ this.NinthModeRadio.TabStop = true;
 this.NinthModeRadio.Text = (string)DecodeText(5366);
 this.NinthModeRadio.UseVisualStyleBackColor = true;
 // 
-// FirstAmountInput
+// intervalInput
 // 
-this.FirstAmountInput.Location = new System.Drawing.Point(687, 20);
-this.FirstAmountInput.Maximum = new decimal(new int[] {
+this.intervalInput.Location = new System.Drawing.Point(687, 20);
+this.intervalInput.Maximum = new decimal(new int[] {
 10000,
 0,
 0,
 0});
 // Minimum is set before Value. Value must stay within Minimum..Maximum, so with Minimum 1 the
 // amount can never be 0 or negative.
-this.FirstAmountInput.Minimum = new decimal(new int[] {
+this.intervalInput.Minimum = new decimal(new int[] {
 1,
 0,
 0,
 0});
-this.FirstAmountInput.Name = (string)DecodeText(5376);
-this.FirstAmountInput.Size = new System.Drawing.Size(79, 20);
-this.FirstAmountInput.TabIndex = 1;
+this.intervalInput.Name = (string)DecodeText(5376);
+this.intervalInput.Size = new System.Drawing.Size(79, 20);
+this.intervalInput.TabIndex = 1;
 // Value 1 equals Minimum, so the control opens at its lowest allowed amount.
-this.FirstAmountInput.Value = new decimal(new int[] {
+this.intervalInput.Value = new decimal(new int[] {
 1,
 0,
 0,
@@ -1193,14 +1193,14 @@ dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.True
 this.quoteGrid.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
 this.quoteGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 this.quoteGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-this.exchangeColumn,
-this.pairColumn,
-this.bidColumn,
-this.askColumn,
-this.spreadColumn,
-this.volumeColumn,
-this.profitColumn,
-this.statusColumn});
+this.symbolColumn,
+this.exchange1Column,
+this.exchange2Column,
+this.firstBidAskColumn,
+this.secondBidAskColumn,
+this.askSize1Column,
+this.bidSize2Column,
+this.profitColumn});
 this.quoteGrid.Dock = System.Windows.Forms.DockStyle.Fill;
 this.quoteGrid.Location = new System.Drawing.Point(3, 16);
 // With MultiSelect off, at most one cell or row can be selected at a time.
@@ -1222,55 +1222,55 @@ this.quoteGrid.RowHeadersVisible = false;
 this.quoteGrid.Size = new System.Drawing.Size(857, 564);
 this.quoteGrid.TabIndex = 0;
 // 
-// exchangeColumn
+// symbolColumn
 // 
-this.exchangeColumn.HeaderText = (string)DecodeText(5630);
+this.symbolColumn.HeaderText = (string)DecodeText(5630);
 // Column Name values are the keys by which cells can be looked up by name. They come from resource
 // keys 1740 to 1866, which are separate from the HeaderText keys.
-this.exchangeColumn.Name = (string)DecodeText(1740);
-this.exchangeColumn.ReadOnly = true;
+this.symbolColumn.Name = (string)DecodeText(1740);
+this.symbolColumn.ReadOnly = true;
 // 
-// pairColumn
+// exchange1Column
 // 
-this.pairColumn.HeaderText = (string)DecodeText(5642);
-this.pairColumn.Name = (string)DecodeText(1758);
-this.pairColumn.ReadOnly = true;
+this.exchange1Column.HeaderText = (string)DecodeText(5642);
+this.exchange1Column.Name = (string)DecodeText(1758);
+this.exchange1Column.ReadOnly = true;
 // 
-// bidColumn
+// exchange2Column
 // 
-this.bidColumn.HeaderText = (string)DecodeText(5684);
-this.bidColumn.Name = (string)DecodeText(1776);
-this.bidColumn.ReadOnly = true;
+this.exchange2Column.HeaderText = (string)DecodeText(5684);
+this.exchange2Column.Name = (string)DecodeText(1776);
+this.exchange2Column.ReadOnly = true;
 // 
-// askColumn
+// firstBidAskColumn
 // 
-this.askColumn.HeaderText = (string)DecodeText(5728);
-this.askColumn.Name = (string)DecodeText(1794);
-this.askColumn.ReadOnly = true;
+this.firstBidAskColumn.HeaderText = (string)DecodeText(5728);
+this.firstBidAskColumn.Name = (string)DecodeText(1794);
+this.firstBidAskColumn.ReadOnly = true;
 // 
-// spreadColumn
+// secondBidAskColumn
 // 
-this.spreadColumn.HeaderText = AppResources.ResourceEntries.Decode(5758);
-this.spreadColumn.Name = AppResources.ResourceEntries.Decode(1812);
-this.spreadColumn.ReadOnly = true;
+this.secondBidAskColumn.HeaderText = AppResources.ResourceEntries.Decode(5758);
+this.secondBidAskColumn.Name = AppResources.ResourceEntries.Decode(1812);
+this.secondBidAskColumn.ReadOnly = true;
 // 
-// volumeColumn
+// askSize1Column
 // 
-this.volumeColumn.HeaderText = (string)DecodeText(5788);
-this.volumeColumn.Name = (string)DecodeText(1830);
-this.volumeColumn.ReadOnly = true;
+this.askSize1Column.HeaderText = (string)DecodeText(5788);
+this.askSize1Column.Name = (string)DecodeText(1830);
+this.askSize1Column.ReadOnly = true;
+// 
+// bidSize2Column
+// 
+this.bidSize2Column.HeaderText = (string)DecodeText(5818);
+this.bidSize2Column.Name = (string)DecodeText(1848);
+this.bidSize2Column.ReadOnly = true;
 // 
 // profitColumn
 // 
-this.profitColumn.HeaderText = (string)DecodeText(5818);
-this.profitColumn.Name = (string)DecodeText(1848);
+this.profitColumn.HeaderText = AppResources.ResourceEntries.Decode(5848);
+this.profitColumn.Name = AppResources.ResourceEntries.Decode(1866);
 this.profitColumn.ReadOnly = true;
-// 
-// statusColumn
-// 
-this.statusColumn.HeaderText = AppResources.ResourceEntries.Decode(5848);
-this.statusColumn.Name = AppResources.ResourceEntries.Decode(1866);
-this.statusColumn.ReadOnly = true;
 // 
 // logGroup
 // 
@@ -1329,23 +1329,23 @@ this.mainSplitter.Panel1.ResumeLayout(false);
 this.mainSplitter.Panel2.ResumeLayout(false);
 ((System.ComponentModel.ISupportInitialize)(this.mainSplitter)).EndInit();
 this.mainSplitter.ResumeLayout(false);
-this.resultsGroupBox.ResumeLayout(false);
-this.resultsGroupBox.PerformLayout();
+this.exchangeChoiceGroup.ResumeLayout(false);
+this.exchangeChoiceGroup.PerformLayout();
 this.apiGroup.ResumeLayout(false);
 this.apiGroup.PerformLayout();
 this.logSplitter.Panel1.ResumeLayout(false);
 this.logSplitter.Panel2.ResumeLayout(false);
 ((System.ComponentModel.ISupportInitialize)(this.logSplitter)).EndInit();
 this.logSplitter.ResumeLayout(false);
-this.exchangeGroup.ResumeLayout(false);
-this.exchangeGroup.PerformLayout();
+this.scanSettingsGroup.ResumeLayout(false);
+this.scanSettingsGroup.PerformLayout();
 ((System.ComponentModel.ISupportInitialize)(this.CapacityInput)).EndInit();
 ((System.ComponentModel.ISupportInitialize)(this.ThresholdInput)).EndInit();
 ((System.ComponentModel.ISupportInitialize)(this.FeePercentInput)).EndInit();
 ((System.ComponentModel.ISupportInitialize)(this.PercentInput)).EndInit();
 this.ModeGroup.ResumeLayout(false);
 this.ModeGroup.PerformLayout();
-((System.ComponentModel.ISupportInitialize)(this.FirstAmountInput)).EndInit();
+((System.ComponentModel.ISupportInitialize)(this.intervalInput)).EndInit();
 this.tableSplitter.Panel1.ResumeLayout(false);
 this.tableSplitter.Panel2.ResumeLayout(false);
 ((System.ComponentModel.ISupportInitialize)(this.tableSplitter)).EndInit();

@@ -15,11 +15,11 @@ namespace ArbitrageMaximum
         private void LoadSettings(object sender, EventArgs e)
         {
             ConfigFilePath = Application.StartupPath + AppResources.ResourceEntries.vDOPDxjwiX(1156);
-            DailyStamp = Application.StartupPath + AppResources.ResourceEntries.vDOPDxjwiX(1020) + DateTime.Today.ToString(AppResources.ResourceEntries.vDOPDxjwiX(1036)) + AppResources.ResourceEntries.vDOPDxjwiX(1056);
+            logFilePath = Application.StartupPath + AppResources.ResourceEntries.vDOPDxjwiX(1020) + DateTime.Today.ToString(AppResources.ResourceEntries.vDOPDxjwiX(1036)) + AppResources.ResourceEntries.vDOPDxjwiX(1056);
             StartupConfigPath = Application.StartupPath + AppResources.ResourceEntries.vDOPDxjwiX(1186);
 
             // The folders are created before any file in them is used, and CreateDirectory is only
-            // called when the folder is missing. DailyStamp names a file in the first folder,
+            // called when the folder is missing. logFilePath names a file in the first folder,
             // using today's date in the format string read just above.
             if (!Directory.Exists(Application.StartupPath + AppResources.ResourceEntries.vDOPDxjwiX(1020)))
             {
@@ -47,15 +47,15 @@ namespace ArbitrageMaximum
                 string option = optionList[i];
                 if (option == AppResources.ResourceEntries.vDOPDxjwiX(1270))
                 {
-                    ThirdOptionCheck.Checked = true;
+                    binanceCheck.Checked = true;
                 }
                 else if (option == AppResources.ResourceEntries.vDOPDxjwiX(1288))
                 {
-                    DefaultOptionCheck.Checked = true;
+                    bittrexCheck.Checked = true;
                 }
                 else if (option == AppResources.ResourceEntries.vDOPDxjwiX(1306))
                 {
-                    FirstOptionCheck.Checked = true;
+                    hitbtcCheck.Checked = true;
                 }
             }
 
@@ -109,7 +109,7 @@ namespace ArbitrageMaximum
             // failed parse, as on a first start, leaves the control's value as it is; a value
             // outside the control's Minimum..Maximum still makes NumericUpDown throw.
             if (decimal.TryParse(value.ToString().Replace('.', ','), out number))
-                FirstAmountInput.Value = number;
+                intervalInput.Value = number;
 
             Win32.GetPrivateProfileString(AppResources.ResourceEntries.vDOPDxjwiX(1240), AppResources.ResourceEntries.vDOPDxjwiX(1400), "", value, 255, ConfigFilePath);
             decimal.TryParse(value.ToString().Replace('.', ','), out number);
@@ -139,7 +139,7 @@ namespace ArbitrageMaximum
             AlertCheckBox.Checked = value.ToString() == AppResources.ResourceEntries.vDOPDxjwiX(1334);
 
             Win32.GetPrivateProfileString(AppResources.ResourceEntries.vDOPDxjwiX(1240), AppResources.ResourceEntries.vDOPDxjwiX(1512), "", value, 255, ConfigFilePath);
-            SixthOptionCheck.Checked = value.ToString() == AppResources.ResourceEntries.vDOPDxjwiX(1334);
+            baseExchangeOnlyCheck.Checked = value.ToString() == AppResources.ResourceEntries.vDOPDxjwiX(1334);
 
             Win32.GetPrivateProfileString(AppResources.ResourceEntries.vDOPDxjwiX(1240), AppResources.ResourceEntries.vDOPDxjwiX(1534), "", value, 255, ConfigFilePath);
             LogCheckBox.Checked = value.ToString() == AppResources.ResourceEntries.vDOPDxjwiX(1334);

@@ -132,7 +132,7 @@ namespace ArbitrageMaximum
 
             // Values are written with the current culture's ToString, so the decimal separator in
             // the file follows the machine's regional settings.
-            Win32.WritePrivateProfileString("Settings", "PRICE_INTERVAL", this.FirstAmountInput.Value.ToString(), ConfigFilePath);
+            Win32.WritePrivateProfileString("Settings", "PRICE_INTERVAL", this.intervalInput.Value.ToString(), ConfigFilePath);
             Win32.WritePrivateProfileString("Settings", "TXFEE", PercentInput.Value.ToString(), ConfigFilePath);
             Win32.WritePrivateProfileString("Settings", "SNIPER_ROI", FeePercentInput.Value.ToString(), ConfigFilePath);
             Win32.WritePrivateProfileString("Settings", "MAXSLIPPAGE", CapacityInput.Value.ToString(), ConfigFilePath);
@@ -154,21 +154,21 @@ namespace ArbitrageMaximum
             // Minutes become milliseconds, so 5 gives 5 * 1000 * 60 = 300000; a Windows Forms
             // timer rejects an interval below 1, so a zero value throws here, after every setting
             // has already been written.
-            refreshTimer.Interval = Convert.ToInt32(this.FirstAmountInput.Value) * 1000 * 60;
+            refreshTimer.Interval = Convert.ToInt32(this.intervalInput.Value) * 1000 * 60;
             refreshTimer.Start();
             // The run starts before the inputs are locked, so settings are read while the controls
             // are still editable.
             OnStartClick(null, EventArgs.Empty);
 
-            StartButton.Enabled = true;
-            StopButton.Enabled = false;
+            stopButton.Enabled = true;
+            applyButton.Enabled = false;
             // The inputs stay disabled after the save, so settings cannot be changed while this
             // run is going.
             ModeGroup.Enabled = false;
             ProfitLabel.Enabled = false;
             PercentLabel.Enabled = false;
             EnableCheckBox.Enabled = false;
-            FirstAmountInput.Enabled = false;
+            intervalInput.Enabled = false;
             PercentInput.Enabled = false;
             AutoSaveCheckBox.Enabled = false;
             ResultLabel.Enabled = false;

@@ -13,19 +13,19 @@ namespace ArbitrageMaximum
 {
     public partial class Main : Form
     {
-        private void StartScan_Click(object sender, EventArgs e)
+        private void StopScan_Click(object sender, EventArgs e)
         {
             Savelog("3 |  StartScan_Click  | ☑️ Сканнирование запущено -- " + DateTime.Now + "\r\n", Color.Blue);
-            // Stopping the refresh timer and swapping the Start and Stop buttons leaves only Stop
-            // available while a scan runs.
+            // Stopping the refresh timer and swapping the Apply and Stop buttons leaves only Apply
+            // available once the scans stop.
             refreshTimer.Enabled = false;
-            StopButton.Enabled = true;
-            StartButton.Enabled = false;
+            applyButton.Enabled = true;
+            stopButton.Enabled = false;
             ModeGroup.Enabled = true;
             ProfitLabel.Enabled = true;
             PercentLabel.Enabled = true;
             EnableCheckBox.Enabled = true;
-            FirstAmountInput.Enabled = true;
+            intervalInput.Enabled = true;
             PercentInput.Enabled = true;
             AutoSaveCheckBox.Enabled = true;
             ResultLabel.Enabled = true;
@@ -63,12 +63,12 @@ namespace ArbitrageMaximum
             try
             {
                 symbols.Clear();
-                if (ThirdOptionCheck.Checked)
+                if (binanceCheck.Checked)
                 {
                     List<Binance.Quotes> binanceQuotes = Binance.GetQoutes().Result;
                     if (binanceQuotes == null)
                     {
-                        Savelog(ThirdOptionCheck.Text + ": no quotes -- " + DateTime.Now + "\r\n", Color.Red);
+                        Savelog(binanceCheck.Text + ": no quotes -- " + DateTime.Now + "\r\n", Color.Red);
                     }
                     else
                     {
@@ -81,17 +81,17 @@ namespace ArbitrageMaximum
                         {
                             if (names.ContainsKey(quote.Symbol))
                             {
-                                symbols.Add(new Symbols { Symbol = names[quote.Symbol], Exchange = ThirdOptionCheck.Text, Ask = quote.AskPrice, Bid = quote.BidPrice, AskVol = quote.AskVolume, BidVol = quote.BidVolume });
+                                symbols.Add(new Symbols { Symbol = names[quote.Symbol], Exchange = binanceCheck.Text, Ask = quote.AskPrice, Bid = quote.BidPrice, AskVol = quote.AskVolume, BidVol = quote.BidVolume });
                             }
                         }
                     }
                 }
-                if (FirstOptionCheck.Checked)
+                if (hitbtcCheck.Checked)
                 {
                     List<HitBTC.Quotes> hitBtcQuotes = HitBTC.GetQoutes().Result;
                     if (hitBtcQuotes == null)
                     {
-                        Savelog(FirstOptionCheck.Text + ": no quotes -- " + DateTime.Now + "\r\n", Color.Red);
+                        Savelog(hitbtcCheck.Text + ": no quotes -- " + DateTime.Now + "\r\n", Color.Red);
                     }
                     else
                     {
@@ -104,17 +104,17 @@ namespace ArbitrageMaximum
                         {
                             if (names.ContainsKey(quote.Symbol))
                             {
-                                symbols.Add(new Symbols { Symbol = names[quote.Symbol], Exchange = FirstOptionCheck.Text, Ask = quote.AskPrice, Bid = quote.BidPrice, AskVol = quote.AskVolume, BidVol = quote.BidVolume });
+                                symbols.Add(new Symbols { Symbol = names[quote.Symbol], Exchange = hitbtcCheck.Text, Ask = quote.AskPrice, Bid = quote.BidPrice, AskVol = quote.AskVolume, BidVol = quote.BidVolume });
                             }
                         }
                     }
                 }
-                if (DefaultOptionCheck.Checked)
+                if (bittrexCheck.Checked)
                 {
                     List<Bittrex.Quotes> bittrexQuotes = Bittrex.GetQoutes().Result;
                     if (bittrexQuotes == null)
                     {
-                        Savelog(DefaultOptionCheck.Text + ": no quotes -- " + DateTime.Now + "\r\n", Color.Red);
+                        Savelog(bittrexCheck.Text + ": no quotes -- " + DateTime.Now + "\r\n", Color.Red);
                     }
                     else
                     {
@@ -124,7 +124,7 @@ namespace ArbitrageMaximum
                             string[] assets = quote.Symbol.Split('-');
                             if (assets.Length == 2)
                             {
-                                symbols.Add(new Symbols { Symbol = (assets[1] + "/" + assets[0]).ToUpper(), Exchange = DefaultOptionCheck.Text, Ask = quote.AskPrice, Bid = quote.BidPrice, AskVol = quote.AskVolume, BidVol = quote.BidVolume });
+                                symbols.Add(new Symbols { Symbol = (assets[1] + "/" + assets[0]).ToUpper(), Exchange = bittrexCheck.Text, Ask = quote.AskPrice, Bid = quote.BidPrice, AskVol = quote.AskVolume, BidVol = quote.BidVolume });
                             }
                         }
                     }
@@ -191,7 +191,7 @@ namespace ArbitrageMaximum
         private void FetchVolumes(Symbols entry)
         {
             string[] assets = entry.Symbol.Split('/');
-            if (entry.Exchange == DefaultOptionCheck.Text)
+            if (entry.Exchange == bittrexCheck.Text)
             {
                 Bittrex.Volumes volumes = Bittrex.GetVolumes(assets[1] + "-" + assets[0]).Result;
                 if (volumes != null)
@@ -200,7 +200,7 @@ namespace ArbitrageMaximum
                     entry.BidVol = volumes.BidVolume;
                 }
             }
-            else if (entry.Exchange == FirstOptionCheck.Text)
+            else if (entry.Exchange == hitbtcCheck.Text)
             {
                 HitBTC.Volumes volumes = HitBTC.GetVolumes(assets[0] + assets[1]).Result;
                 if (volumes != null)
@@ -231,15 +231,15 @@ namespace ArbitrageMaximum
                 for (int i = 0; i < quotes.Count; i++)
                 {
                     bool show;
-                    // With autoSort off every quote is shown. With it on, a pair is kept when
-                    // either of its exchanges equals baseCurrency.
-                    if (!autoSort)
+                    // With baseExchangeOnly off every quote is shown. With it on, a pair is kept
+                    // when either of its exchanges equals baseExchange.
+                    if (!baseExchangeOnly)
                     {
                         show = true;
                     }
                     else
                     {
-                        show = quotes[i].Exchange1 == baseCurrency || quotes[i].Exchange2 == baseCurrency;
+                        show = quotes[i].Exchange1 == baseExchange || quotes[i].Exchange2 == baseExchange;
                     }
                     if (show)
                     {
@@ -268,13 +268,13 @@ namespace ArbitrageMaximum
 
         private void OnClearClick(object sender, EventArgs e)
         {
-            // This raises StartButton's click handlers first, then wipes the grid.
-            StartButton.PerformClick();
+            // This raises stopButton's click handlers first, then wipes the grid.
+            stopButton.PerformClick();
             quoteGrid.SelectAll();
             quoteGrid.ClearSelection();
             quoteGrid.Rows.Clear();
-            resultsGroupBox.Enabled = true;
-            exchangeGroup.Enabled = false;
+            exchangeChoiceGroup.Enabled = true;
+            scanSettingsGroup.Enabled = false;
         }
 
         protected override void Dispose(bool disposing)

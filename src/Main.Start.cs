@@ -84,7 +84,7 @@ namespace ArbitrageMaximum
 				Application.Exit();
 				return;
 			}
-			if (ThirdOptionCheck.Checked)
+			if (binanceCheck.Checked)
 			{
 				double spread = await Binance.TestConnection();
 				double sellPrice = spread;
@@ -99,23 +99,23 @@ namespace ArbitrageMaximum
 					// out of the saved exchange list below.
 					if (this.binanceSymbols == null)
 					{
-						ThirdOptionCheck.Checked = false;
+						binanceCheck.Checked = false;
 						Savelog(AppResources.ResourceEntries.vDOPDxjwiX(8700), Color.Red);
 					}
 				}
 				else
 				{
-					ThirdOptionCheck.Checked = false;
+					binanceCheck.Checked = false;
 					Savelog(AppResources.ResourceEntries.vDOPDxjwiX(8700), Color.Red);
 				}
 			}
-			if (DefaultOptionCheck.Checked)
+			if (bittrexCheck.Checked)
 			{
 				List<Bittrex.Quotes> bittrexQuotes = await Bittrex.GetQoutes();
 				this.bittrexQuotes = bittrexQuotes;
 				if (this.bittrexQuotes == null)
 				{
-					DefaultOptionCheck.Checked = false;
+					bittrexCheck.Checked = false;
 					Savelog(AppResources.ResourceEntries.vDOPDxjwiX(8762), Color.Red);
 				}
 				else
@@ -123,13 +123,13 @@ namespace ArbitrageMaximum
 					Savelog(AppResources.ResourceEntries.vDOPDxjwiX(8824), Color.Green);
 				}
 			}
-			if (FirstOptionCheck.Checked)
+			if (hitbtcCheck.Checked)
 			{
 				List<HitBTC.SymbolDetails> hitBtcSymbols = await HitBTC.GetSymbolDetails();
 				this.hitBtcSymbols = hitBtcSymbols;
 				if (this.hitBtcSymbols == null)
 				{
-					FirstOptionCheck.Checked = false;
+					hitbtcCheck.Checked = false;
 					Savelog(AppResources.ResourceEntries.vDOPDxjwiX(8900), Color.Red);
 				}
 				else
@@ -152,15 +152,15 @@ namespace ArbitrageMaximum
 				}
 			}
 			string exchangeName = "";
-			if (ThirdOptionCheck.Checked)
+			if (binanceCheck.Checked)
 			{
 				exchangeName = exchangeName + AppResources.ResourceEntries.vDOPDxjwiX(9176);
 			}
-			if (DefaultOptionCheck.Checked)
+			if (bittrexCheck.Checked)
 			{
 				exchangeName = exchangeName + AppResources.ResourceEntries.vDOPDxjwiX(9196);
 			}
-			if (FirstOptionCheck.Checked)
+			if (hitbtcCheck.Checked)
 			{
 				exchangeName += AppResources.ResourceEntries.vDOPDxjwiX(9216);
 			}
@@ -174,15 +174,15 @@ namespace ArbitrageMaximum
 				return;
 			}
 			// Reset first so a previous selection never survives when nothing is selected now.
-			baseCurrency = "";
+			baseExchange = "";
 			if (ItemSelector.SelectedIndex >= 0)
 			{
-				baseCurrency = ItemSelector.Items[ItemSelector.SelectedIndex].ToString();
+				baseExchange = ItemSelector.Items[ItemSelector.SelectedIndex].ToString();
 			}
-			Win32.WritePrivateProfileString(AppResources.ResourceEntries.vDOPDxjwiX(1240), AppResources.ResourceEntries.vDOPDxjwiX(1554), baseCurrency, ConfigFilePath);
+			Win32.WritePrivateProfileString(AppResources.ResourceEntries.vDOPDxjwiX(1240), AppResources.ResourceEntries.vDOPDxjwiX(1554), baseExchange, ConfigFilePath);
 			// The flag is written only when the option is checked and a base currency exists;
 			// otherwise the other value is stored.
-			if (SixthOptionCheck.Checked && baseCurrency != "")
+			if (baseExchangeOnlyCheck.Checked && baseExchange != "")
 			{
 				Win32.WritePrivateProfileString(AppResources.ResourceEntries.vDOPDxjwiX(1240), AppResources.ResourceEntries.vDOPDxjwiX(1512), AppResources.ResourceEntries.vDOPDxjwiX(1334), ConfigFilePath);
 			}
@@ -190,9 +190,9 @@ namespace ArbitrageMaximum
 			{
 				Win32.WritePrivateProfileString(AppResources.ResourceEntries.vDOPDxjwiX(1240), AppResources.ResourceEntries.vDOPDxjwiX(1512), AppResources.ResourceEntries.vDOPDxjwiX(1620), ConfigFilePath);
 			}
-			autoSort = SixthOptionCheck.Checked;
-			resultsGroupBox.Enabled = false;
-			exchangeGroup.Enabled = true;
+			baseExchangeOnly = baseExchangeOnlyCheck.Checked;
+			exchangeChoiceGroup.Enabled = false;
+			scanSettingsGroup.Enabled = true;
 		}
 	}
 }

@@ -20,10 +20,9 @@ namespace ArbitrageMaximum
         private delegate void SavelogDelegate(string Message, Color color = default(Color));
 
         /// <summary>
-        /// Full path of the current log file, despite the name. It is empty until assigned, and
-        /// rotation replaces it.
+        /// Full path of the current log file. It is empty until assigned, and rotation replaces it.
         /// </summary>
-        private string DailyStamp;
+        private string logFilePath;
 
         private string StartupConfigPath;
 
@@ -32,10 +31,9 @@ namespace ArbitrageMaximum
         private bool isRunning;
 
         /// <summary>
-        /// Counts rotated log files, not log entries; it grows by one each time a file exceeds the
-        /// size limit.
+        /// Grows by one each time a log file exceeds the size limit.
         /// </summary>
-        private int logEntryCount;
+        private int rotatedLogCount;
 
         private double ThresholdRatio;
 
@@ -51,9 +49,9 @@ namespace ArbitrageMaximum
 
         private double CapacityValue;
 
-        private string baseCurrency;
+        private string baseExchange;
 
-        private bool autoSort;
+        private bool baseExchangeOnly;
 
         private bool LogEnabled;
 
@@ -95,13 +93,13 @@ namespace ArbitrageMaximum
 
         private SplitContainer mainSplitter;
 
-        private GroupBox resultsGroupBox;
+        private GroupBox exchangeChoiceGroup;
 
         private Label intervalLabel;
 
         private SplitContainer logSplitter;
 
-        private GroupBox exchangeGroup;
+        private GroupBox scanSettingsGroup;
 
         private SplitContainer tableSplitter;
 
@@ -115,19 +113,19 @@ namespace ArbitrageMaximum
 
         private Button startButton;
 
-        private CheckBox FirstOptionCheck;
+        private CheckBox hitbtcCheck;
 
-        private CheckBox DefaultOptionCheck;
+        private CheckBox bittrexCheck;
 
-        private CheckBox ThirdOptionCheck;
+        private CheckBox binanceCheck;
 
-        private NumericUpDown FirstAmountInput;
+        private NumericUpDown intervalInput;
 
         private Label ProfitLabel;
 
-        private Button StartButton;
+        private Button stopButton;
 
-        private Button StopButton;
+        private Button applyButton;
 
         private NumericUpDown PercentInput;
 
@@ -179,23 +177,23 @@ namespace ArbitrageMaximum
 
         private CheckBox cexCheck;
 
-        private Button applyButton;
+        private Button backButton;
 
-        private DataGridViewTextBoxColumn exchangeColumn;
+        private DataGridViewTextBoxColumn symbolColumn;
 
-        private DataGridViewTextBoxColumn pairColumn;
+        private DataGridViewTextBoxColumn exchange1Column;
 
-        private DataGridViewTextBoxColumn bidColumn;
+        private DataGridViewTextBoxColumn exchange2Column;
 
-        private DataGridViewTextBoxColumn askColumn;
+        private DataGridViewTextBoxColumn firstBidAskColumn;
 
-        private DataGridViewTextBoxColumn spreadColumn;
+        private DataGridViewTextBoxColumn secondBidAskColumn;
 
-        private DataGridViewTextBoxColumn volumeColumn;
+        private DataGridViewTextBoxColumn askSize1Column;
+
+        private DataGridViewTextBoxColumn bidSize2Column;
 
         private DataGridViewTextBoxColumn profitColumn;
-
-        private DataGridViewTextBoxColumn statusColumn;
 
         private CheckBox AutoSaveCheckBox;
 
@@ -217,7 +215,7 @@ namespace ArbitrageMaximum
 
         private ComboBox ItemSelector;
 
-        private CheckBox SixthOptionCheck;
+        private CheckBox baseExchangeOnlyCheck;
 
         private CheckBox LogCheckBox;
 
@@ -292,19 +290,19 @@ namespace ArbitrageMaximum
 
         public Main()
         {
-            DailyStamp = "";
+            logFilePath = "";
             StartupConfigPath = "";
             ConfigFilePath = "";
             isRunning = false;
-            logEntryCount = 0;
+            rotatedLogCount = 0;
             ThresholdRatio = 0;
             AutoSaveEnabled = false;
             AlertEnabled = false;
             IntervalMinutes = 0;
             FeeRatio = 0;
             CapacityValue = 0;
-            baseCurrency = "";
-            autoSort = false;
+            baseExchange = "";
+            baseExchangeOnly = false;
             LogEnabled = false;
             symbolList = new List<string>();
             FirstItemList = new List<string>();
@@ -343,28 +341,28 @@ namespace ArbitrageMaximum
                 return;
             }
 
-            // DailyStamp starts as an empty string, and the checks below use whatever path it
+            // logFilePath starts as an empty string, and the checks below use whatever path it
             // holds at call time. Rotation only happens when a write finds the current file over
             // the size limit, never ahead of time.
-            FileInfo file = new FileInfo(DailyStamp);
+            FileInfo file = new FileInfo(logFilePath);
             if (file.Exists && file.Length > 5000000)
             {
-                logEntryCount++;
+                rotatedLogCount++;
                 // Once the current file passes 5,000,000 bytes, the next name gets the date plus
                 // an increasing counter, e.g. log_2024-05-01 followed by 1, then 2. The counter is
                 // never reset when the date changes, so later names keep counting up from it.
-                DailyStamp = Application.StartupPath + "\\log_" + DateTime.Now.ToString("yyyy-MM-dd") + logEntryCount.ToString() + ".txt";
+                logFilePath = Application.StartupPath + "\\log_" + DateTime.Now.ToString("yyyy-MM-dd") + rotatedLogCount.ToString() + ".txt";
             }
 
             // A missing file is created with WriteAllText and an existing one is appended to, so
             // each rotated file begins with the entry that triggered the rotation.
-            if (!File.Exists(DailyStamp))
+            if (!File.Exists(logFilePath))
             {
-                File.WriteAllText(DailyStamp, tolog, Encoding.UTF8);
+                File.WriteAllText(logFilePath, tolog, Encoding.UTF8);
             }
             else
             {
-                File.AppendAllText(DailyStamp, tolog, Encoding.UTF8);
+                File.AppendAllText(logFilePath, tolog, Encoding.UTF8);
             }
 
             // SelectionColor is set before AppendText so that only the newly appended text takes

@@ -14,7 +14,7 @@ namespace ArbitrageMaximum.Tests
         /// </summary>
         private static readonly string[] Inputs =
         {
-            "ModeGroup", "ProfitLabel", "PercentLabel", "EnableCheckBox", "FirstAmountInput", "PercentInput",
+            "ModeGroup", "ProfitLabel", "PercentLabel", "EnableCheckBox", "intervalInput", "PercentInput",
             "AutoSaveCheckBox", "ResultLabel", "OutputTextBox", "StatusLabel", "ThresholdLabel", "CapacityLabel",
             "FeePercentInput", "ThresholdInput", "CapacityInput", "AlertCheckBox", "LogCheckBox",
         };
@@ -31,8 +31,8 @@ namespace ArbitrageMaximum.Tests
             File.Delete(ConfigFile);
             using (Main form = Open())
             {
-                Assert.Equal(1m, form.Get<NumericUpDown>("FirstAmountInput").Value);
-                Assert.False(form.Get<CheckBox>("ThirdOptionCheck").Checked);
+                Assert.Equal(1m, form.Get<NumericUpDown>("intervalInput").Value);
+                Assert.False(form.Get<CheckBox>("binanceCheck").Checked);
                 Assert.Equal(-1, form.Get<ComboBox>("ItemSelector").SelectedIndex);
             }
 
@@ -41,9 +41,9 @@ namespace ArbitrageMaximum.Tests
             Main.Win32.WritePrivateProfileString(Key(1240), Key(1554), Key(1288), ConfigFile);
             using (Main form = Open())
             {
-                Assert.True(form.Get<CheckBox>("ThirdOptionCheck").Checked);
-                Assert.False(form.Get<CheckBox>("DefaultOptionCheck").Checked);
-                Assert.True(form.Get<CheckBox>("FirstOptionCheck").Checked);
+                Assert.True(form.Get<CheckBox>("binanceCheck").Checked);
+                Assert.False(form.Get<CheckBox>("bittrexCheck").Checked);
+                Assert.True(form.Get<CheckBox>("hitbtcCheck").Checked);
                 Assert.Equal(Key(1288), form.Get<ComboBox>("ItemSelector").SelectedItem);
             }
             File.Delete(ConfigFile);
@@ -60,7 +60,7 @@ namespace ArbitrageMaximum.Tests
         {
             using (Main form = Open())
             {
-                form.Get<NumericUpDown>("FirstAmountInput").Value = 2;
+                form.Get<NumericUpDown>("intervalInput").Value = 2;
                 form.Get<NumericUpDown>("PercentInput").Value = 1.5m;
                 form.Get<NumericUpDown>("FeePercentInput").Value = 0.25m;
                 form.Get<CheckBox>("LogCheckBox").Checked = true;
@@ -77,8 +77,8 @@ namespace ArbitrageMaximum.Tests
                 Assert.True(form.Get<bool>("LogEnabled"));
                 Assert.True(form.Get<Timer>("refreshTimer").Enabled);
                 Assert.Equal(2 * 60 * 1000, form.Get<Timer>("refreshTimer").Interval);
-                Assert.True(form.Get<Button>("StartButton").Enabled);
-                Assert.False(form.Get<Button>("StopButton").Enabled);
+                Assert.True(form.Get<Button>("stopButton").Enabled);
+                Assert.False(form.Get<Button>("applyButton").Enabled);
                 Assert.All(Inputs, name => Assert.False(form.Get<Control>(name).Enabled, name));
             }
         }
@@ -89,11 +89,11 @@ namespace ArbitrageMaximum.Tests
             using (Main form = Open())
             {
                 Apply(form);
-                form.Get<Button>("StartButton").PerformClick();
+                form.Get<Button>("stopButton").PerformClick();
 
                 Assert.False(form.Get<Timer>("refreshTimer").Enabled);
-                Assert.True(form.Get<Button>("StopButton").Enabled);
-                Assert.False(form.Get<Button>("StartButton").Enabled);
+                Assert.True(form.Get<Button>("applyButton").Enabled);
+                Assert.False(form.Get<Button>("stopButton").Enabled);
                 Assert.All(Inputs, name => Assert.True(form.Get<Control>(name).Enabled, name));
             }
         }
@@ -106,12 +106,12 @@ namespace ArbitrageMaximum.Tests
                 Apply(form);
                 DataGridView grid = form.Get<DataGridView>("quoteGrid");
                 grid.Rows.Add();
-                form.Get<Button>("applyButton").PerformClick();
+                form.Get<Button>("backButton").PerformClick();
 
                 Assert.Empty(grid.Rows.Cast<DataGridViewRow>().Where(row => !row.IsNewRow));
                 Assert.False(form.Get<Timer>("refreshTimer").Enabled);
-                Assert.True(form.Get<GroupBox>("resultsGroupBox").Enabled);
-                Assert.False(form.Get<GroupBox>("exchangeGroup").Enabled);
+                Assert.True(form.Get<GroupBox>("exchangeChoiceGroup").Enabled);
+                Assert.False(form.Get<GroupBox>("scanSettingsGroup").Enabled);
             }
         }
 
@@ -120,7 +120,7 @@ namespace ArbitrageMaximum.Tests
         {
             using (Main form = Open())
             {
-                string file = form.Get<string>("DailyStamp");
+                string file = form.Get<string>("logFilePath");
                 form.Savelog("scan line\r\n", Color.Red);
 
                 RichTextBox box = form.Get<RichTextBox>("logBox");
@@ -135,11 +135,11 @@ namespace ArbitrageMaximum.Tests
         {
             using (Main form = Open())
             {
-                string full = form.Get<string>("DailyStamp");
+                string full = form.Get<string>("logFilePath");
                 File.WriteAllText(full, new string('x', 5000001));
                 form.Savelog("next line\r\n", Color.Blue);
 
-                string next = form.Get<string>("DailyStamp");
+                string next = form.Get<string>("logFilePath");
                 Assert.NotEqual(full, next);
                 Assert.Equal(5000001, new FileInfo(full).Length);
                 Assert.Equal("next line\r\n", File.ReadAllText(next));

@@ -32,9 +32,9 @@ namespace ArbitrageMaximum.Tests
             List<Binance.SymbolDetails> binanceSymbols = Task.Run(() => Binance.GetSymbolDetails()).Result;
             List<HitBTC.SymbolDetails> hitBtcSymbols = Task.Run(() => HitBTC.GetSymbolDetails()).Result;
             Main form = Open();
-            form.Get<CheckBox>("ThirdOptionCheck").Checked = binance;
-            form.Get<CheckBox>("FirstOptionCheck").Checked = hitBtc;
-            form.Get<CheckBox>("DefaultOptionCheck").Checked = bittrex;
+            form.Get<CheckBox>("binanceCheck").Checked = binance;
+            form.Get<CheckBox>("hitbtcCheck").Checked = hitBtc;
+            form.Get<CheckBox>("bittrexCheck").Checked = bittrex;
             form.Set("binanceSymbols", binanceSymbols);
             form.Set("hitBtcSymbols", hitBtcSymbols);
             form.Get<NumericUpDown>("PercentInput").Value = percent;
@@ -63,8 +63,8 @@ namespace ArbitrageMaximum.Tests
 
                 DataGridViewRow row = Assert.Single(Rows(form));
                 Assert.Equal("ETH/BTC", Cell(row, 1740));
-                Assert.Equal(Name(form, "ThirdOptionCheck"), Cell(row, 1758));
-                Assert.Equal(Name(form, "FirstOptionCheck"), Cell(row, 1776));
+                Assert.Equal(Name(form, "binanceCheck"), Cell(row, 1758));
+                Assert.Equal(Name(form, "hitbtcCheck"), Cell(row, 1776));
                 Assert.Equal(0.0301.ToString(), Cell(row, 1794));
                 Assert.Equal(0.0320.ToString(), Cell(row, 1812));
                 Assert.Equal(2.5.ToString(), Cell(row, 1830));
@@ -90,7 +90,7 @@ namespace ArbitrageMaximum.Tests
 
                 // ETH: 0.67% is under 1%; XRP: 1.2% less twice the fee is 0.7%; DOGE: Binance alone.
                 Main.Table row = Assert.Single(form.Get<List<Main.Table>>("quotes"));
-                Assert.Equal(("LTC/BTC", Name(form, "FirstOptionCheck"), Name(form, "ThirdOptionCheck")), (row.Symbol, row.Exchange1, row.Exchange2));
+                Assert.Equal(("LTC/BTC", Name(form, "hitbtcCheck"), Name(form, "binanceCheck")), (row.Symbol, row.Exchange1, row.Exchange2));
                 Assert.Equal((4.ToString(), 5.ToString(), 1.5), (row.AskSize1, row.BidSize2, row.Profit));
             }
         }
@@ -107,7 +107,7 @@ namespace ArbitrageMaximum.Tests
 
                 Assert.Single(Rows(form));
                 RichTextBox log = form.Get<RichTextBox>("logBox");
-                string bittrex = Name(form, "DefaultOptionCheck");
+                string bittrex = Name(form, "bittrexCheck");
                 log.Select(log.Text.IndexOf(bittrex), bittrex.Length);
                 Assert.Equal(Color.Red.ToArgb(), log.SelectionColor.ToArgb());
             }
@@ -124,15 +124,15 @@ namespace ArbitrageMaximum.Tests
                 // As onStarting sets the filter from the base exchange chosen in ItemSelector.
                 ComboBox selector = form.Get<ComboBox>("ItemSelector");
                 selector.SelectedIndex = 0;
-                form.Set("baseCurrency", selector.Items[selector.SelectedIndex].ToString());
-                form.Set("autoSort", true);
+                form.Set("baseExchange", selector.Items[selector.SelectedIndex].ToString());
+                form.Set("baseExchangeOnly", true);
                 form.Get<CheckBox>("LogCheckBox").Checked = true;
                 Apply(form);
 
                 Assert.Equal(3, form.Get<List<Main.Table>>("quotes").Count);
                 List<DataGridViewRow> rows = Rows(form);
-                Assert.Equal(new object[] { Name(form, "DefaultOptionCheck"), Name(form, "FirstOptionCheck") }, rows.Select(row => Cell(row, 1776)));
-                Assert.All(rows, row => Assert.Equal(Name(form, "ThirdOptionCheck"), Cell(row, 1758)));
+                Assert.Equal(new object[] { Name(form, "bittrexCheck"), Name(form, "hitbtcCheck") }, rows.Select(row => Cell(row, 1776)));
+                Assert.All(rows, row => Assert.Equal(Name(form, "binanceCheck"), Cell(row, 1758)));
                 Assert.Equal(2.ToString(), Cell(rows[0], 1848));
             }
         }

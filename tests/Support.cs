@@ -76,8 +76,8 @@ namespace ArbitrageMaximum.Tests
         /// </summary>
         public static void Apply(Main form)
         {
-            form.Get<GroupBox>("exchangeGroup").Enabled = true;
-            form.Get<Button>("StopButton").PerformClick();
+            form.Get<GroupBox>("scanSettingsGroup").Enabled = true;
+            form.Get<Button>("applyButton").PerformClick();
             PumpUntil(() => !form.Get<bool>("isRunning"));
         }
 
