@@ -15,20 +15,20 @@ namespace ArbitrageMaximum
 	{
 		private sealed partial class Helpers
 		{
-			private static Helpers tir30pgpveMBalhrMCJ;
+			private static Helpers instance;
 
 			internal static void InvokeWorkerTask()
 			{
-				Bootstrap.Bootstrapper.TJWNb1kzkHgeT();
+				Bootstrap.Bootstrapper.Run();
 			}
 
 			/// <summary>
 			/// True while the shared instance field is null. Check this before calling GetInstance,
 			/// which returns that field as is and can return null.
 			/// </summary>
-			internal static bool HasNoInstance() => tir30pgpveMBalhrMCJ == null;
+			internal static bool HasNoInstance() => instance == null;
 
-			internal static Helpers GetInstance() => tir30pgpveMBalhrMCJ;
+			internal static Helpers GetInstance() => instance;
 
 			internal static DateTime GetNow()
 			{

@@ -3,7 +3,7 @@ namespace Bootstrap
 {
     internal static class Bootstrapper
     {
-        internal static void TJWNb1kzkHgeT()
+        internal static void Run()
         {
         }
     }
