@@ -30,9 +30,9 @@ namespace ArbitrageMaximum
                 // Set before every request: the process-wide protocol is forced to TLS 1.2 for all
                 // later HTTPS calls in the application, not just this one.
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-                using (var httpClientHandler = new HttpClient())
+                using (var httpClient = new HttpClient())
                 {
-                    using (HttpResponseMessage response = await httpClientHandler.GetAsync(new Uri(url)))
+                    using (HttpResponseMessage response = await httpClient.GetAsync(new Uri(url)))
                     {
                         responseFromServer = await response.Content.ReadAsStringAsync();
                     }

@@ -17,7 +17,7 @@ namespace ArbitrageMaximum
         // Свойства
 
         private static string ApiUrl = "https://api.bitfinex.com";
-        private static string ApiSign = (string)GetString(110);
+        private static string ApiSign = GetString(110);
 
         /// <summary>
         /// Представляет класс для работы с котировками
@@ -85,7 +85,7 @@ namespace ArbitrageMaximum
         /// <summary>
         /// Возвращает строку из ресурсов приложения по ее номеру
         /// </summary>
-        internal static object GetString(int id)
+        internal static string GetString(int id)
         {
             return AppResources.ResourceEntries.vDOPDxjwiX(id);
         }
@@ -127,7 +127,7 @@ namespace ArbitrageMaximum
         public static async Task<List<Quotes>> GetQoutes()
         {
             // Делаем запрос списка криптовалютных пар с биржи
-            string url = String.Format((string)GetString(6882), ApiUrl);
+            string url = String.Format(GetString(6882), ApiUrl);
             string json = await DoRequestAsync("", url);
 
             // Guards the Substring(0, 5) below, which would throw on a shorter reply.
@@ -136,7 +136,7 @@ namespace ArbitrageMaximum
                 return null;
             }
 
-            if (json.Substring(0, 5) == (string)GetString(6756))
+            if (json.Substring(0, 5) == GetString(6756))
             {
                 return null;
             }
@@ -166,18 +166,18 @@ namespace ArbitrageMaximum
             }
 
             // Формируем запрос котировок для всех пар
-            url = String.Format((string)GetString(6906), ApiSign);
+            url = String.Format(GetString(6906), ApiSign);
             // Every pair goes into one query string; the separator is added between items only,
             // never after the last one.
             for (int i = 0; i < symbols.Count; i++)
             {
                 // Pair names are upper-cased and prefixed per item, so a list of three pairs
                 // yields prefix+A, sep, prefix+B, sep, prefix+C.
-                url = url + (string)GetString(6948) + symbols[i].ToUpper();
+                url = url + GetString(6948) + symbols[i].ToUpper();
 
                 if (i != symbols.Count - 1)
                 {
-                    url = url + (string)GetString(1614);
+                    url = url + GetString(1614);
                 }
             }
 
@@ -188,7 +188,7 @@ namespace ArbitrageMaximum
                 return null;
             }
 
-            if (json.Substring(0, 5) == (string)GetString(6756))
+            if (json.Substring(0, 5) == GetString(6756))
             {
                 return null;
             }
@@ -286,7 +286,7 @@ namespace ArbitrageMaximum
                 return null;
             }
 
-            if (json.Substring(0, 5) == (string)GetString(6756))
+            if (json.Substring(0, 5) == GetString(6756))
             {
                 return null;
             }

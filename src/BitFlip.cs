@@ -79,7 +79,7 @@ namespace ArbitrageMaximum
 
         internal static string LookupString(int id)
         {
-            return (string)AppResources.ResourceEntries.vDOPDxjwiX(id);
+            return AppResources.ResourceEntries.vDOPDxjwiX(id);
         }
 
         private async static Task<string> PostJsonAsync(string json, string url)
@@ -188,7 +188,7 @@ namespace ArbitrageMaximum
 
         public static async Task<Volumes> GetVolumes(string symbol)
         {
-            Volumes out1 = null;
+            Volumes volumes = null;
 
             string json = LookupString(7022) + symbol + LookupString(7046);
             string url = string.Format(LookupString(7080), baseUrl);
@@ -224,19 +224,19 @@ namespace ArbitrageMaximum
 
                 if (isAsks == true && isBids == true)
                 {
-                    out1 = new Volumes();
+                    volumes = new Volumes();
                     // The amounts at the top bid and ask.
-                    out1.BidVolume = level.bids[0].Amount;
-                    out1.AskVolume = level.asks[0].Amount;
+                    volumes.BidVolume = level.bids[0].Amount;
+                    volumes.AskVolume = level.asks[0].Amount;
                 }
             }
             catch
             {
                 // Parse failures give null, the same result as exchange errors.
-                out1 = null;
+                volumes = null;
             }
 
-            return out1;
+            return volumes;
         }
     }
 }

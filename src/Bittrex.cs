@@ -28,7 +28,7 @@ namespace ArbitrageMaximum
         /// <summary>
         /// Performs an asynchronous HTTP GET request and returns the response body
         /// </summary>
-        private static async Task<string> SerializeJson(string json, string url)
+        private static async Task<string> HttpGetAsync(string json, string url)
         {
             string responseString = "";
             // Sets the process-wide protocol on every call, so every later .NET Framework request
@@ -66,7 +66,7 @@ namespace ArbitrageMaximum
         public static async Task<List<Quotes>> GetQoutes()
         {
             string url = apiBase + "/public/getmarketsummaries";
-            string json = await SerializeJson("", url);
+            string json = await HttpGetAsync("", url);
             // A body under five characters is rejected here so that the Substring(0, 5) below
             // cannot throw.
             if (json.Length < 5) return null;
@@ -116,7 +116,7 @@ namespace ArbitrageMaximum
             // The symbol is placed into the query string without escaping, so it must already be
             // in the exchange's market-name form.
             string url = string.Format(apiBase + "/public/getorderbook?market={0}&type=both&depth=50", symbol);
-            string json = await SerializeJson("", url);
+            string json = await HttpGetAsync("", url);
             if (json.Length < 5) return null;
             if (json.Substring(0, 5) == "<error prefix>") return null;
             if (json.ToLower().Contains("<error text>")) return null;
@@ -129,8 +129,8 @@ namespace ArbitrageMaximum
                 }
                 // A response without a result object throws a NullReferenceException here, which
                 // the catch turns into null.
-                bool bid_null = (resultData.Result.bids == null ? true : false);
-                bool ask_null = (resultData.Result.asks == null ? true : false);
+                bool bid_null = resultData.Result.bids == null;
+                bool ask_null = resultData.Result.asks == null;
                 // Both sides must hold at least one order; if either is missing or empty the whole
                 // result is null.
                 if (bid_null || resultData.Result.bids.Count <= 0) return null;

@@ -55,9 +55,9 @@ namespace ArbitrageMaximum
 
             try
             {
-                // Деserialize the JSON
+                // Deserialize the JSON
                 LevelII lev2 = JsonConvert.DeserializeObject<LevelII>(response);
-                Volumes quotes = new Volumes();
+                Volumes volumes = new Volumes();
 
                 // An empty side of the book leaves no level to read, so any missing or empty list
                 // gives null rather than zero volumes.
@@ -66,10 +66,10 @@ namespace ArbitrageMaximum
 
                 // Each level is an array whose index 1 is read as the volume; index 0 is left
                 // unread here.
-                quotes.AskVolume = lev2.asks[0][1];
-                quotes.BidVolume = lev2.bids[0][1];
+                volumes.AskVolume = lev2.asks[0][1];
+                volumes.BidVolume = lev2.bids[0][1];
 
-                return quotes;
+                return volumes;
             }
             catch
             {
@@ -140,7 +140,7 @@ namespace ArbitrageMaximum
 
             try
             {
-                // Десerialize the JSON
+                // Deserialize the JSON
                 quotesRequest = JsonConvert.DeserializeObject<QuotesRequest>(response);
 
                 // The same looked-up string is required both as raw text and as the parsed "ok"
@@ -148,25 +148,25 @@ namespace ArbitrageMaximum
                 if (quotesRequest == null || quotesRequest.Ok != LookupString(7328) || quotesRequest.data.Count <= 0)
                     return null;
 
-                Quotes quotes = null;
+                Quotes quote = null;
 
                 lstQoutes = new List<Quotes>();
                 int i = 0;
 
                 for (i = 0; (i < quotesRequest.data.Count); i += 1)
                 {
-                    quotes = new Quotes();
+                    quote = new Quotes();
 
                     // The ticker list carries only prices, so volumes stay zero until GetVolumes
                     // fills them per pair.
-                    quotes.AskVolume = 0;
-                    quotes.BidVolume = 0;
+                    quote.AskVolume = 0;
+                    quote.BidVolume = 0;
 
-                    quotes.AskPrice = quotesRequest.data[i].AskPrice;
-                    quotes.BidPrice = quotesRequest.data[i].BidPrice;
-                    quotes.Symbol = quotesRequest.data[i].Symbol;
+                    quote.AskPrice = quotesRequest.data[i].AskPrice;
+                    quote.BidPrice = quotesRequest.data[i].BidPrice;
+                    quote.Symbol = quotesRequest.data[i].Symbol;
 
-                    lstQoutes.Add(quotes);
+                    lstQoutes.Add(quote);
                 }
             }
             catch
@@ -212,7 +212,7 @@ namespace ArbitrageMaximum
 
         internal static string LookupString(int key)
         {
-            return (string)AppResources.ResourceEntries.vDOPDxjwiX(key);
+            return AppResources.ResourceEntries.vDOPDxjwiX(key);
         }
     }
 }

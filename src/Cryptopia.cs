@@ -148,9 +148,9 @@ namespace ArbitrageMaximum
                 {
                     // Reads the non-public static Section property to get the live internal
                     // settings instance; changing a fresh copy would have no effect on requests.
-                    var aAnzSettings = aSettingsSectionType.InvokeMember("Section", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.GetProperty, null, null, new object[] { });
+                    var aSettings = aSettingsSectionType.InvokeMember("Section", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.GetProperty, null, null, new object[] { });
 
-                    if (aAnzSettings != null)
+                    if (aSettings != null)
                     {
                         System.Reflection.FieldInfo aUseUnsafeHeaderParsing = aSettingsSectionType.GetField("useUnsafeHeaderParsing", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 
@@ -159,7 +159,7 @@ namespace ArbitrageMaximum
                             // Lets the framework accept response headers that break strict HTTP
                             // rules instead of failing with a protocol violation. This applies
                             // process-wide, not only to this class.
-                            aUseUnsafeHeaderParsing.SetValue(aAnzSettings, true);
+                            aUseUnsafeHeaderParsing.SetValue(aSettings, true);
                             aSuccess = true;
                         }
                     }
@@ -168,7 +168,7 @@ namespace ArbitrageMaximum
             return aSuccess;
         }
         
-        static async Task<string> Get1(string json, string url)
+        static async Task<string> RequestAsync(string json, string url)
         {
             string result = AppResources.ResourceEntries.vDOPDxjwiX(6684);
             // Runs on every call and ignores the result, so a failed lookup goes unnoticed and the
@@ -202,7 +202,7 @@ namespace ArbitrageMaximum
         }
         static async Task<string> FetchPage(string url)
         {
-            PageFetcher aApi_Cryptopia = new PageFetcher
+            PageFetcher fetcher = new PageFetcher
             {
                 Url = url,
                 Content = AppResources.ResourceEntries.vDOPDxjwiX(7516)
@@ -210,19 +210,18 @@ namespace ArbitrageMaximum
             string result = "";
             // Runs the fetch on the thread pool. If it throws, the exception surfaces through this
             // await, and Content is never read.
-            await Task.Run(() => aApi_Cryptopia.FetchAsync());
-            result = aApi_Cryptopia.Content;
+            await Task.Run(() => fetcher.FetchAsync());
+            result = fetcher.Content;
             return result;
         }
         /// <summary>
         /// The quotes text is only shown, never parsed, so this always returns null. The json
-        /// argument passed to Get1 is not used.
+        /// argument passed to RequestAsync is not used.
         /// </summary>
         public static async Task<List<Quotes>> GetQoutes()
         {
-            string quotes = "", quotesRes = "";
-            quotesRes = await Get1(quotes, AppResources.ResourceEntries.vDOPDxjwiX(7550));
-            MessageBox.Show(quotesRes);
+            string quotes = await RequestAsync("", AppResources.ResourceEntries.vDOPDxjwiX(7550));
+            MessageBox.Show(quotes);
             return null;
         }
     }

@@ -178,7 +178,7 @@ namespace ArbitrageMaximum
 
         internal static string ResolveString(int id)
         {
-            return (string)AppResources.ResourceEntries.vDOPDxjwiX(id);
+            return AppResources.ResourceEntries.vDOPDxjwiX(id);
         }
 
         public class Volumes

@@ -49,11 +49,11 @@ namespace ArbitrageMaximum {
             [JsonProperty("askQty")]
             public double AskVolume { get; set; }
         }
-        internal static object GetResource(int id) {
+        internal static string GetResource(int id) {
             return AppResources.ResourceEntries.vDOPDxjwiX(id);
         }
         private static async Task<string> DownloadStringAsync(string json, string url) {
-            json = (string)GetResource(6684);
+            json = GetResource(6684);
             ServicePointManager.SecurityProtocol =
                 SecurityProtocolType.Tls12;
             try {
@@ -64,28 +64,19 @@ namespace ArbitrageMaximum {
                         // The body is read as raw bytes and decoded as ASCII, so any non-ASCII
                         // byte becomes '?'; symbols and numbers in the reply are expected to be
                         // ASCII.
-                        byte[] conten = await content.ReadAsByteArrayAsync();
-                        json = (string)Encoding.ASCII.GetString(
-                            conten,
-                            0,
-                            conten.Length
-                            );
+                        byte[] bytes = await content.ReadAsByteArrayAsync();
+                        json = Encoding.ASCII.GetString(bytes, 0, bytes.Length);
                     }
                 }
             }
             catch (Exception e) {
-                json = (string)(
-                    (string)GetResource(6710) +
-                    e.ToString()
-                    );
+                json = GetResource(6710) + e.ToString();
             }
-            return (string)(
-                json
-                );
+            return json;
         }
         public static async Task<List<Quotes>> GetQoutes() {
-            string url = (string)(LiveCoin.baseUrl + (string)GetResource(7850));
-            string json = await LiveCoin.DownloadStringAsync((string)"", url);
+            string url = LiveCoin.baseUrl + GetResource(7850);
+            string json = await LiveCoin.DownloadStringAsync("", url);
             // Replies shorter than five characters cannot hold the prefix compared below, and
             // Substring(0, 5) would throw on them.
             if (json.Length < 5) {
@@ -93,27 +84,19 @@ namespace ArbitrageMaximum {
             }
             // The first five characters are compared against a resource string to reject replies
             // that start with a known marker.
-            bool r = (bool)
-            (
-                json.Substring(0, 5) == (string)GetResource(6756)
-            );
-            if (r) {
+            if (json.Substring(0, 5) == GetResource(6756)) {
                 return (null);
             }
             // The check is case-insensitive because the reply is lowered before the search; any
             // occurrence of the resource text rejects the whole reply.
-            bool b = (bool)
-            (
-                json.ToLower().Contains((string)GetResource(6824))
-            );
-            if (b) {
+            if (json.ToLower().Contains(GetResource(6824))) {
                 return (null);
             }
             // Each entry carries only a best bid and best ask, so volumes are set to zero below
             // and must be fetched separately with GetVolumes.
             List<QuotesStock> qs;
             try {
-                qs = JsonConvert.DeserializeObject<List<QuotesStock>>((string)json);
+                qs = JsonConvert.DeserializeObject<List<QuotesStock>>(json);
             }
             catch {
                 return (null);
@@ -121,7 +104,7 @@ namespace ArbitrageMaximum {
             if (qs != null) {
                 if (qs.Count > 0) {
                     try {
-                        List<Quotes> qsq = (List<Quotes>)(new List<Quotes>());
+                        List<Quotes> qsq = new List<Quotes>();
                         for(int x = 0; x < qs.Count;x++) {
                             Quotes q = new Quotes();
                             q.AskPrice = qs[x].AskPrice;
@@ -148,34 +131,34 @@ namespace ArbitrageMaximum {
             }
         }
         public static async Task<Volumes> GetVolumes(string symbol) {
-            string url = (string)(string.Format((string)GetResource(7884), (object)LiveCoin.baseUrl)
-                + symbol + (string)GetResource(7960));
-            string json = await LiveCoin.DownloadStringAsync((string)"", url);
+            string url = string.Format(GetResource(7884), LiveCoin.baseUrl)
+                + symbol + GetResource(7960);
+            string json = await LiveCoin.DownloadStringAsync("", url);
             if (json.Length < 5) {
                 return null;
             }
-            if (json.Substring(0, 5) == (string)GetResource(6756)) {
+            if (json.Substring(0, 5) == GetResource(6756)) {
                 return null;
             }
-            if (json.ToLower().Contains((string)GetResource(6824))) {
+            if (json.ToLower().Contains(GetResource(6824))) {
                 return null;
             }
             try {
                 Volumes v = new Volumes();
-                LevelII qs = JsonConvert.DeserializeObject<LevelII>((string)json);
-                if(qs != null) {
+                LevelII level = JsonConvert.DeserializeObject<LevelII>(json);
+                if(level != null) {
                     // Both sides must have at least one level, or indexing the first level below
                     // would throw.
-                    if (qs.bids == null || qs.bids.Count <= 0) {
+                    if (level.bids == null || level.bids.Count <= 0) {
                         return null;
                     }
-                    if (qs.asks == null || qs.asks.Count <= 0) {
+                    if (level.asks == null || level.asks.Count <= 0) {
                         return null;
                     }
                     // Each level is a [price, volume] pair, so index 1 is the volume of the best
                     // level; for a top bid of [0.5, 12.0], BidVolume is 12.0.
-                    v.BidVolume = (double)qs.bids[0][1];
-                    v.AskVolume = (double)qs.asks[0][1];
+                    v.BidVolume = level.bids[0][1];
+                    v.AskVolume = level.asks[0][1];
                     return v;
                 }
                 else {

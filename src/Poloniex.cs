@@ -114,11 +114,11 @@ namespace ArbitrageMaximum
             return null;
         }
 
-        public async static Task<Volumes> GetVolumes(string smb)
+        public async static Task<Volumes> GetVolumes(string symbol)
         {
             var json = "";
             // limit=1 asks for only the top level of each side, which is all GetVolumes reads.
-            var url = "https://api.poloniex.com/markets/" + smb + "/book?limit=1";
+            var url = "https://api.poloniex.com/markets/" + symbol + "/book?limit=1";
 
             var reply = await GetHttps(json, url);
 
