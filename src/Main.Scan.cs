@@ -44,8 +44,7 @@ namespace ArbitrageMaximum
         {
             // This guard means a second click while a scan is active starts no extra thread.
             // isRunning is set before the thread starts, so the check already sees it.
-            bool enabled = !isRunning;
-            if (!enabled)
+            if (isRunning)
             {
                 return;
             }
@@ -215,8 +214,7 @@ namespace ArbitrageMaximum
         {
             // The scan runs on a background thread, so calls from it are re-sent to the UI thread.
             // The early return keeps the grid code below running only on that thread.
-            bool flag = base.InvokeRequired;
-            if (flag)
+            if (base.InvokeRequired)
             {
                 base.Invoke(new DataGridDelegate(this.DataGrid));
                 return;
@@ -225,8 +223,7 @@ namespace ArbitrageMaximum
             quoteGrid.SelectAll();
             quoteGrid.ClearSelection();
             quoteGrid.Rows.Clear();
-            bool flag2 = quotes != null && quotes.Count > 0;
-            if (flag2)
+            if (quotes != null && quotes.Count > 0)
             {
                 for (int i = 0; i < quotes.Count; i++)
                 {
@@ -259,8 +256,7 @@ namespace ArbitrageMaximum
             }
             // The descending Profit sort runs only when there are quotes and LogEnabled is set.
             // Otherwise rows stay in list order.
-            bool flag3 = quotes != null && quotes.Count > 0 && LogEnabled;
-            if (flag3)
+            if (quotes != null && quotes.Count > 0 && LogEnabled)
             {
                 quoteGrid.Sort(quoteGrid.Columns[AppResources.ResourceEntries.GetString(1866)], ListSortDirection.Descending);
             }
@@ -279,8 +275,7 @@ namespace ArbitrageMaximum
 
         protected override void Dispose(bool disposing)
         {
-            bool flag = disposing && components != null;
-            if (flag)
+            if (disposing && components != null)
             {
                 components.Dispose();
             }

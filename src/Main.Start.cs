@@ -86,15 +86,13 @@ namespace ArbitrageMaximum
 			}
 			if (binanceCheck.Checked)
 			{
-				double spread = await Binance.TestConnection();
-				double sellPrice = spread;
+				double serverTime = await Binance.TestConnection();
 				// A non-positive result is treated as a failed connection, the same as a null
 				// symbol list.
-				if (sellPrice > 0.0)
+				if (serverTime > 0.0)
 				{
 					Savelog(AppResources.ResourceEntries.vDOPDxjwiX(8624), Color.Green);
-					List<Binance.SymbolDetails> binanceSymbols = await Binance.GetSymbolDetails();
-					this.binanceSymbols = binanceSymbols;
+					binanceSymbols = await Binance.GetSymbolDetails();
 					// A null list means the load failed; unchecking the option keeps this exchange
 					// out of the saved exchange list below.
 					if (this.binanceSymbols == null)
@@ -111,8 +109,7 @@ namespace ArbitrageMaximum
 			}
 			if (bittrexCheck.Checked)
 			{
-				List<Bittrex.Quotes> bittrexQuotes = await Bittrex.GetQoutes();
-				this.bittrexQuotes = bittrexQuotes;
+				bittrexQuotes = await Bittrex.GetQoutes();
 				if (this.bittrexQuotes == null)
 				{
 					bittrexCheck.Checked = false;
@@ -125,8 +122,7 @@ namespace ArbitrageMaximum
 			}
 			if (hitbtcCheck.Checked)
 			{
-				List<HitBTC.SymbolDetails> hitBtcSymbols = await HitBTC.GetSymbolDetails();
-				this.hitBtcSymbols = hitBtcSymbols;
+				hitBtcSymbols = await HitBTC.GetSymbolDetails();
 				if (this.hitBtcSymbols == null)
 				{
 					hitbtcCheck.Checked = false;
@@ -139,8 +135,7 @@ namespace ArbitrageMaximum
 			}
 			if (poloniexCheck.Checked)
 			{
-				List<BitFinex.Quotes> bitFinexQuotes = await BitFinex.GetQoutes();
-				bitfinexQuotes = bitFinexQuotes;
+				bitfinexQuotes = await BitFinex.GetQoutes();
 				if (bitfinexQuotes == null)
 				{
 					poloniexCheck.Checked = false;
